@@ -1,0 +1,12 @@
+namespace DBControl.Infra.Repositories
+{
+    /// <summary>
+    /// Common base for the repositories; holds no state.
+    /// </summary>
+    public abstract class Repository
+    {
+        protected Repository()
+        {
+        }
+    }
+}
