@@ -324,7 +324,7 @@ namespace ControlaBases.Classes
                 if (!banco.Equals(""))
                 {
                     using SqlCommand command = new();
-                    if (Persist.GetConexaoOutraBase("203.0.113.19\\SQL2019", banco.Trim(), "sa", "<senha>"))
+                    if (Persist.GetConexaoOutraBase(new Properties.Settings().ServidorOutrasBases, banco.Trim(), new Properties.Settings().UsuarioOutrasBases, new Properties.Settings().SenhaOutrasBases))
                     {
                         command.Connection = Persist.connOutraBase;
                         command.CommandText = "ALTER DATABASE " + NomeDelimitado(banco.Trim()) + " SET SINGLE_USER WITH ROLLBACK IMMEDIATE";

@@ -5,6 +5,15 @@ using System.Text;
 
 namespace ControlaBases.Classes
 {
+    internal enum CriptografiaTipo
+    {
+       Criptografia = 0,
+       Descriptografia = 1
+    }
+
+    /// <summary>
+    /// Algorithm choice passed to Criptografia. Persist uses DES.
+    /// </summary>
     public enum CryptProvider
     {
         Rijndael,

@@ -22,11 +22,6 @@ namespace ControlaBases.Classes
 
         public static SqlConnection ConnDbControl()
         {
-          if (!propriedades.Servidor.Equals(@"192.168.0.19\SQL2019") || !propriedades.Servidor.Equals(@"192.168.0.18\db"))
-          {
-            propriedades.Servidor = @"192.168.0.19\SQL2019";
-            propriedades.Save();
-          }
           // Any state other than Open, including Broken or Connecting, leads to a reconnect with
           // the saved settings.
           if(connDbControlS.State == System.Data.ConnectionState.Open)

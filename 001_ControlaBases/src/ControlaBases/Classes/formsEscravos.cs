@@ -26,6 +26,13 @@ namespace ControlaBases.Classes
         public int UsuarioOraculo_id;
     }
 
+	class Tabelas
+	{
+		public string campos;
+		public string tabela;
+		public string tipo;
+	}
+
 	class Conexoes
 	{
 		public string banco;

@@ -1,7 +1,7 @@
-namespace DBControl.Properties {
+namespace ControlaBases.Properties {
     
     
-    internal sealed class Settings {
+    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
 
         public Settings() {
         }
@@ -10,6 +10,227 @@ namespace DBControl.Properties {
         }
 
         private void SettingsSavingEventHandler(object sender, global::System.ComponentModel.CancelEventArgs e) {
+        }
+    
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
+        public string Servidor {
+            get {
+                return ((string)(this["Servidor"]));
+            }
+            set {
+                this["Servidor"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("dbcontrol")]
+        public string Banco {
+            get {
+                return ((string)(this["Banco"]));
+            }
+            set {
+                this["Banco"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("sa")]
+        public string Usuario {
+            get {
+                return ((string)(this["Usuario"]));
+            }
+            set {
+                this["Usuario"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("DbControl#Local1")]
+        public string Senha {
+            get {
+                return ((string)(this["Senha"]));
+            }
+            set {
+                this["Senha"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
+        public string ServidorOutrasBases {
+            get {
+                return ((string)(this["ServidorOutrasBases"]));
+            }
+            set {
+                this["ServidorOutrasBases"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string BancoOutrasBases {
+            get {
+                return ((string)(this["BancoOutrasBases"]));
+            }
+            set {
+                this["BancoOutrasBases"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string UsuarioOutrasBases {
+            get {
+                return ((string)(this["UsuarioOutrasBases"]));
+            }
+            set {
+                this["UsuarioOutrasBases"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string SenhaOutrasBases {
+            get {
+                return ((string)(this["SenhaOutrasBases"]));
+            }
+            set {
+                this["SenhaOutrasBases"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool gerouDiretorios {
+            get {
+                return ((bool)(this["gerouDiretorios"]));
+            }
+            set {
+                this["gerouDiretorios"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string salvaTxtDirModContrato {
+            get {
+                return ((string)(this["salvaTxtDirModContrato"]));
+            }
+            set {
+                this["salvaTxtDirModContrato"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string salvaTxtDirGerContrato {
+            get {
+                return ((string)(this["salvaTxtDirGerContrato"]));
+            }
+            set {
+                this["salvaTxtDirGerContrato"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string salvaTxtDirXmlNfse {
+            get {
+                return ((string)(this["salvaTxtDirXmlNfse"]));
+            }
+            set {
+                this["salvaTxtDirXmlNfse"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string salvaTxtDirRemBancaria {
+            get {
+                return ((string)(this["salvaTxtDirRemBancaria"]));
+            }
+            set {
+                this["salvaTxtDirRemBancaria"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string salvaTxtDirRetBancario {
+            get {
+                return ((string)(this["salvaTxtDirRetBancario"]));
+            }
+            set {
+                this["salvaTxtDirRetBancario"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string salvaTxtDirArquivos {
+            get {
+                return ((string)(this["salvaTxtDirArquivos"]));
+            }
+            set {
+                this["salvaTxtDirArquivos"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string salvaTxtDirRetBancarioSeg {
+            get {
+                return ((string)(this["salvaTxtDirRetBancarioSeg"]));
+            }
+            set {
+                this["salvaTxtDirRetBancarioSeg"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string salvaTxtClieEmail {
+            get {
+                return ((string)(this["salvaTxtClieEmail"]));
+            }
+            set {
+                this["salvaTxtClieEmail"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string salvaTxtClieEmailNF {
+            get {
+                return ((string)(this["salvaTxtClieEmailNF"]));
+            }
+            set {
+                this["salvaTxtClieEmailNF"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string salvaTxtClieEmailCobranca {
+            get {
+                return ((string)(this["salvaTxtClieEmailCobranca"]));
+            }
+            set {
+                this["salvaTxtClieEmailCobranca"] = value;
+            }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string salvaTxtEmailTestemunha {
+            get {
+                return ((string)(this["salvaTxtEmailTestemunha"]));
+            }
+            set {
+                this["salvaTxtEmailTestemunha"] = value;
+            }
         }
     }
 }

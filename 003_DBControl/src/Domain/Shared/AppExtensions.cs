@@ -8,7 +8,7 @@ namespace DBControl.Domain.Shared
     /// </summary>
     public static class AppExtensions
     {
-        public static string DefaultString(this object value, string defaultValue)
+        public static string DefaultString(this object value, string defaultValue = "")
         {
             if (value == Convert.DBNull)
             {
@@ -39,7 +39,7 @@ namespace DBControl.Domain.Shared
             return Convert.ToDouble(value);
         }
 
-        public static int DefaultInt(this object value, object defaultValue)
+        public static int DefaultInt(this object value, object defaultValue = null)
         {
             // Besides DBNull, an empty string also falls back to the default, so a blank text
             // column reads as the default int.
@@ -51,7 +51,7 @@ namespace DBControl.Domain.Shared
             return Convert.ToInt32(value);
         }
 
-        public static DateTime DefaultDateTime(this object value, object defaultValue)
+        public static DateTime DefaultDateTime(this object value, object defaultValue = null)
         {
             if (value == Convert.DBNull)
             {
@@ -61,7 +61,7 @@ namespace DBControl.Domain.Shared
             return Convert.ToDateTime(value);
         }
 
-        public static bool DefaultBoolean(this object value, object defaultValue)
+        public static bool DefaultBoolean(this object value, object defaultValue = null)
         {
             if (value == Convert.DBNull)
             {

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace ControlaBases.Views
+{
+    public partial class FormConexaoBanco : Form
+    {
+        public FormConexaoBanco()
+        {
+            InitializeComponent();
+        }
+    }
+}
