@@ -65,8 +65,13 @@ namespace ControlaBases.Controllers
             return listaUsuarios.Select(x => x.Nome);
         }
 
-        public async Task ConectarBaseDados(string servidor = @"203.0.113.19\SQL2019", string @base = "dbcontrol", string usuario = "sa", string senha = "SENHA_PLACEHOLDER")
+        public async Task ConectarBaseDados(string servidor = null, string @base = null, string usuario = null, string senha = null)
         {
+            var configuracoes = Configuracoes ?? new Settings();
+            servidor = servidor ?? configuracoes.Servidor;
+            @base = @base ?? configuracoes.Banco;
+            usuario = usuario ?? configuracoes.Usuario;
+            senha = senha ?? configuracoes.Senha;
             var conexaoValida = await _conexoes.TentativaConexao(servidor, @base, usuario, senha);
             if (!conexaoValida)
                 throw new Exception("Não foi possível estabelecer a conexão com os dados informados, verique!");
