@@ -28,13 +28,35 @@ namespace ControlaBases.Views
         /// </summary>
         private void InitializeComponent()
         {
+            lbStatus = new System.Windows.Forms.Label();
+            pbProgresso = new System.Windows.Forms.ProgressBar();
             SuspendLayout();
+            // 
+            // lbStatus
+            // 
+            lbStatus.AutoSize = true;
+            lbStatus.Location = new System.Drawing.Point(12, 12);
+            lbStatus.Text = "Preparando a restauração...";
+            lbStatus.Name = "lbStatus";
+            // 
+            // pbProgresso
+            // 
+            pbProgresso.Location = new System.Drawing.Point(12, 36);
+            pbProgresso.Size = new System.Drawing.Size(400, 23);
+            pbProgresso.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
+            pbProgresso.MarqueeAnimationSpeed = 30;
+            pbProgresso.Name = "pbProgresso";
             // 
             // FormRestauracao
             // 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            ClientSize = new System.Drawing.Size(460, 120);
+            ClientSize = new System.Drawing.Size(424, 79);
+            Controls.Add(lbStatus);
+            Controls.Add(pbProgresso);
+            ControlBox = false;
+            FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            Shown += new System.EventHandler(FormRestauracao_Shown);
             Name = "FormRestauracao";
             StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             Text = "Restauração de Base";
@@ -43,5 +65,8 @@ namespace ControlaBases.Views
         }
 
         #endregion
+
+        private System.Windows.Forms.Label lbStatus;
+        private System.Windows.Forms.ProgressBar pbProgresso;
     }
 }
