@@ -14,10 +14,12 @@ namespace DBControl.Application.Services
     public class MovideskService : IMovideskService
     {
         private readonly RestClient _restClient;
-        private readonly string _token = "YOUR_MOVIDESK_TOKEN";
-        private readonly string _baseUrl = "https://api.movidesk.com/public/v1/";
-        public MovideskService()
+        private readonly string _token;
+        private readonly string _baseUrl;
+        public MovideskService(string baseUrl, string token)
         {
+            _baseUrl = baseUrl;
+            _token = token;
             _restClient = new RestClient(_baseUrl);
         }
         public Task<IEnumerable<TicketMovidesk>> BuscarTicketsUsuario(string idUserMovidesk)

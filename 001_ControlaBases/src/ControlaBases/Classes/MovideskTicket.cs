@@ -18,8 +18,8 @@ namespace ControlaBases.Classes
     /// </summary>
     class MovideskTicket
     {
-        private static string _urlApiMovidesk = "https://api.movidesk.com/public/v1";
-        private static string _tokenApiMovidesk = "YOUR_MOVIDESK_API_TOKEN";
+        private static string _urlApiMovidesk = new Properties.Settings().UrlMovidesk;
+        private static string _tokenApiMovidesk = new Properties.Settings().TokenMovidesk;
 
         //gestão de tickets
         public string id { get; set; }
@@ -79,10 +79,10 @@ namespace ControlaBases.Classes
                 dataTable.Columns.Add("EncerramentoAR");
 
                 RestClient clientMovidesk = new RestClient(_urlApiMovidesk);                
-                RestRequest requestMovidesk = new RestRequest("tickets?token={token}" +
+                RestRequest requestMovidesk = new RestRequest($"tickets?token={_tokenApiMovidesk}" +
                                                              "&$select=id,parentTickets,clients,resolvedIn" +
-                                                             "&$filter=createdBy/id eq '{userId}' " +
-                                                             "And resolvedIn ge {dateFilter} "+
+                                                             $"&$filter=createdBy/id eq '{idMovidesk}' " +
+                                                             $"And resolvedIn ge {aPartirDe.ToString("yyyy-MM-dd")} "+
                                                              "And ownerTeam eq 'Análise'" +
                                                              "&$expand=parentTickets" +
                                                              ",clients($expand=organization)", Method.Get);
@@ -191,26 +191,26 @@ namespace ControlaBases.Classes
                     // Both values use the same query; SolucionadoAvaliadas is filtered further
                     // below.
                     case StatusTicketEnum.SolucionadoAvaliadas:
-                        requestMovidesk = new RestRequest("tickets?token={token}" +
+                        requestMovidesk = new RestRequest($"tickets?token={_tokenApiMovidesk}" +
                                                     "&$select=id" +
-                                                    "&$filter=owner/id eq '{userId}' " +
-                                                    "And closedIn ge {dataDe} " +
-                                                    "And closedIn le {dataAte} " +
+                                                    $"&$filter=owner/id eq '{userId}' " +
+                                                    $"And closedIn ge {dataDe}T00:00:00.00z " +
+                                                    $"And closedIn le {dataAte}T23:59:59.99z " +
                                                     "And contains(status, 'Solucionado na análise')", Method.Get);
                     break;
                     case StatusTicketEnum.ReprovadasAnalise:
-                        requestMovidesk = new RestRequest("tickets?token={token}" +
+                        requestMovidesk = new RestRequest($"tickets?token={_tokenApiMovidesk}" +
                                                     "&$select=id" +
-                                                    "&$filter=owner/id eq '{userId}' " +
-                                                    "And closedIn ge {dataDe} " +
-                                                    "And closedIn le {dataAte} " +
+                                                    $"&$filter=owner/id eq '{userId}' " +
+                                                    $"And closedIn ge {dataDe}T00:00:00.00z " +
+                                                    $"And closedIn le {dataAte}T23:59:59.99z " +
                                                      "And contains(status, 'Reprovado na Análise')", Method.Get);
 
                         break;
                     case StatusTicketEnum.AprovadasDesenvolvimento:
-                        requestMovidesk = new RestRequest("tickets?token={token}" +
+                        requestMovidesk = new RestRequest($"tickets?token={_tokenApiMovidesk}" +
                                                        "&$select=id" +
-                                                       "&$filter=statusHistories/any(hist: hist/status eq 'Desenvolvimento' And hist/justification eq 'Em Execução' And hist/changedDate ge {dataDe} And hist/changedDate le {dataAte} And hist/changedBy/id eq '{userId}')", Method.Get);
+                                                       $"&$filter=statusHistories/any(hist: hist/status eq 'Desenvolvimento' And hist/justification eq 'Em Execução' And hist/changedDate ge {dataDe}T00:00:00.00z And hist/changedDate le {dataAte}T23:59:59.99z And hist/changedBy/id eq '{userId}')", Method.Get);
 
                         break;
 
@@ -261,9 +261,9 @@ namespace ControlaBases.Classes
             try
             {
                 RestClient clientMovidesk = new RestClient(_urlApiMovidesk);
-                RestRequest requestMovidesk = new RestRequest("persons?token={token}" +
+                RestRequest requestMovidesk = new RestRequest($"persons?token={_tokenApiMovidesk}" +
                                                                "&$select=accessProfile" +
-                                                               "&$filter=id eq '{idPerson}'",Method.Get);
+                                                               $"&$filter=id eq '{idPerson}'",Method.Get);
 
                 requestMovidesk.AddParameter("token", _tokenApiMovidesk, ParameterType.UrlSegment);
                 requestMovidesk.AddParameter("idPerson", idPerson, ParameterType.UrlSegment);
@@ -405,10 +405,10 @@ namespace ControlaBases.Classes
             {
                 string observEmBranco = "[Informe aqui a base de dados e outros dados que irão apoiar na análise]";
 
-                RestClient client = new RestClient(_urlApiMovidesk); RestRequest requestMovidesk = new RestRequest("tickets?token={token}" +
+                RestClient client = new RestClient(_urlApiMovidesk); RestRequest requestMovidesk = new RestRequest($"tickets?token={_tokenApiMovidesk}" +
                                                    "&$select=customFieldValues" +
                                                    "&$expand=customFieldValues($expand=items)" +
-                                                   "&$filter=id eq {idTicket}",Method.Get);
+                                                   $"&$filter=id eq {idTicketFilho}",Method.Get);
 
                 requestMovidesk.AddParameter("token", _tokenApiMovidesk, ParameterType.UrlSegment);
                 requestMovidesk.AddParameter("idTicket", idTicketFilho, ParameterType.UrlSegment);
@@ -447,7 +447,7 @@ namespace ControlaBases.Classes
                 // Builds {"customFieldValues":[...]} by wrapping the single property in braces.
                 string jJson = "{" + new JObject(new JProperty("customFieldValues", jArrayAtualizado)).First + "}";
 
-                client = new RestClient(_urlApiMovidesk); requestMovidesk = new RestRequest("tickets?token={token}&id={idTicket}", Method.Patch);
+                client = new RestClient(_urlApiMovidesk); requestMovidesk = new RestRequest($"tickets?token={_tokenApiMovidesk}&id={idTicketFilho}", Method.Patch);
                 requestMovidesk.AddParameter("token", _tokenApiMovidesk, ParameterType.UrlSegment);
                 requestMovidesk.AddParameter("idTicket", idTicketFilho, ParameterType.UrlSegment);
                 requestMovidesk.AddHeader("Content-Type", "application/json");
@@ -499,7 +499,7 @@ namespace ControlaBases.Classes
                 List<string> listaTeams = new List<string>();
 
                 RestClient clientMovidesk = new RestClient(_urlApiMovidesk);
-                RestRequest requestMovidesk = new RestRequest("persons?token={token}" +
+                RestRequest requestMovidesk = new RestRequest($"persons?token={_tokenApiMovidesk}" +
                                                              "&$select=teams" +
                                                              "&$filter=profileType eq 1",Method.Get);
 
@@ -535,7 +535,7 @@ namespace ControlaBases.Classes
                 List<string> listaClassificacao= new List<string>();
 
                 RestClient clientMovidesk = new RestClient(_urlApiMovidesk);
-                RestRequest requestMovidesk = new RestRequest("persons?token={token}" +
+                RestRequest requestMovidesk = new RestRequest($"persons?token={_tokenApiMovidesk}" +
                                                               "&$select=classification" +
                                                               "&$filter=profileType eq 1 and classification Ne null",Method.Get);
 

@@ -149,7 +149,7 @@ namespace ControlaBases.Controllers
 
         private void CriarServicoMovidesk()
         {
-            _movideskService = new MovideskService();
+            _movideskService = new MovideskService(Configuracoes.UrlMovidesk, Configuracoes.TokenMovidesk);
         }
 
         public async void ResetarSenha(int id)

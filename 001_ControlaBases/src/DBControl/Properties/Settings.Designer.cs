@@ -232,5 +232,21 @@ namespace ControlaBases.Properties {
                 this["salvaTxtEmailTestemunha"] = value;
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:5080/public/v1/")]
+        public string UrlMovidesk {
+            get {
+                return ((string)(this["UrlMovidesk"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("local-movidesk-token")]
+        public string TokenMovidesk {
+            get {
+                return ((string)(this["TokenMovidesk"]));
+            }
+        }
     }
 }
