@@ -424,6 +424,7 @@ namespace ControlaBases.Classes
 
         private static void RestauraBase(string caminhoBak, string banco, int processo, string origem, int posicao, UCProcessos fc, Processo pc, UCBasesGenericas fCfg, bool status, bool baseWeb, string idUsuario, bool excluiAutomaticamente = true)
         {
+            fc.Controller.RestauraBase(caminhoBak, banco, processo, origem, posicao, pc, fCfg, status, baseWeb, idUsuario, excluiAutomaticamente);
         }
 
         public static void EnviaDesenvolvimento(Processo ps, int idUsuario)

@@ -403,7 +403,7 @@ namespace ControlaBases.Controllers
             }
         }
         
-        private void RestauraBase(string caminhoBak, string banco, int processo, string origem, int posicao, Processo pc, UCBasesGenericas fCfg,bool status,bool baseWeb,string idUsuario,bool excluiAutomaticamente = true)
+        internal void RestauraBase(string caminhoBak, string banco, int processo, string origem, int posicao, Processo pc, UCBasesGenericas fCfg,bool status,bool baseWeb,string idUsuario,bool excluiAutomaticamente = true)
         {
             try
             {
