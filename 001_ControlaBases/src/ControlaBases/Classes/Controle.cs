@@ -473,6 +473,11 @@ namespace ControlaBases.Classes
                                 throw new Exception("Não foi possível atualizar a AR no Movidesk!");
                             }
                         }
+                        else
+                        {
+                            sqlTran.Commit();
+                            sqlTran.Dispose();
+                        }
                     }
                 }
                 catch (Exception chamado)

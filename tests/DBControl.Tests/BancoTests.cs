@@ -1,0 +1,77 @@
+using ControlaBases.Classes;
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace DBControl.Tests
+{
+    /// <summary>
+    /// The program's own data access against the SQL Server stand-in: Persist/AlimentaObjetos on
+    /// dbcontrol and master, and the repositories of 004 through the Controller's context.
+    /// </summary>
+    public class BancoTests
+    {
+        private static string PastaBackups => AlimentaObjetos.GetBuscaCampo("Campo1", "DadoEntidade", "Where Entidade_id = 2 and Descricao = 'Caminho'");
+
+        [Fact]
+        public void AlimentaObjetosGravaAlteraELeDadoEntidade()
+        {
+            var descricao = "teste-" + Guid.NewGuid().ToString("N");
+            var condicao = "Where Entidade_id = 99 and Descricao = '" + descricao + "'";
+
+            AlimentaObjetos.SetInsereRegistro("DadoEntidade", "Campo1, Descricao, Entidade_id", "'gravado', '" + descricao + "', 99");
+            Assert.Equal("gravado", AlimentaObjetos.GetBuscaCampo("Campo1", "DadoEntidade", condicao));
+
+            AlimentaObjetos.SetAlteraCampos("DadoEntidade", condicao, "Campo1 = 'alterado'");
+            Assert.Equal("alterado", AlimentaObjetos.GetBuscaDinamica("Campo1", "DadoEntidade", condicao).Rows[0]["Campo1"]);
+        }
+
+        [Fact]
+        public void RepositoriosLeemUsuariosProcessosEBases()
+        {
+            var controller = Sessao.Abrir();
+
+            Assert.Contains(controller.BuscarUsuarios().Result, u => u.Email == Sessao.EmailAdmin && u.IdMovidesk == "1001");
+            var processos = controller.BuscarProcessosUsuario("Administrador", "5002", DateTime.Today.AddYears(-1), null, "Todos").Result;
+            Assert.Contains(processos, p => p.Base.Nome == "Service" && p.NomeEmpresa == "Padaria Pão Quente");
+            Assert.True(controller.ExisteBase("Service").Result);
+            Assert.False(controller.ExisteBase("db_que_nao_existe").Result);
+            Assert.Equal("Nova Base", controller.BuscarBases().Result.First().Nome);
+            Assert.Equal(30, controller.ObterDiasAvaliacao().Result);
+        }
+
+        [Fact]
+        public void RestoreHeaderOnlyListaOsConjuntosDoBackup()
+        {
+            var cabecalho = AlimentaObjetos.GetBuscaDinamicaBases("restore headeronly from disk ='" + Path.Combine(PastaBackups, "Service_2sets.bak") + "'");
+
+            Assert.Equal(new[] { "1", "2" }, cabecalho.Rows.Cast<System.Data.DataRow>().Select(r => r["Position"].ToString()));
+            Assert.Equal("Service", cabecalho.Rows[1]["DatabaseName"]);
+        }
+
+        [Fact]
+        public void RemocaoDeBaseGenericaQueFalhaDesfazATransacao()
+        {
+            var banco = "dbfalha_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            AlimentaObjetos.GetBuscaDinamicaBases("restore database [" + banco + "] from disk = '" + Path.Combine(PastaBackups, "Service.bak") + "'");
+            AlimentaObjetos.SetInsereRegistro("DadoEntidade", "Entidade_id, Descricao, Campo1, Campo2, Codigo", "7, '" + banco + "', '01/12/2026', '1', 1");
+            // The master connection is left inside the base, as FormResetBases leaves it, so the
+            // drop fails.
+            new SqlCommand("Use [" + banco + "]", Persist.ConnBancos()).ExecuteNonQuery();
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => Controle.RemoveBaseGenerica(banco));
+                Assert.Equal("1", AlimentaObjetos.GetBuscaCampo("Campo2", "DadoEntidade", "Where Entidade_id = 7 and Descricao = '" + banco + "'"));
+            }
+            finally
+            {
+                new SqlCommand("Use master", Persist.ConnBancos()).ExecuteNonQuery();
+            }
+
+            Assert.True(Controle.RemoveBaseGenerica(banco));
+            Assert.Equal("", AlimentaObjetos.GetBuscaCampo("Campo2", "DadoEntidade", "Where Entidade_id = 7 and Descricao = '" + banco + "'"));
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using ControlaBases.Classes;
+using ControlaBases.Controllers;
+using ControlaBases.Views;
+using System;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DBControl.Tests
+{
+    /// <summary>
+    /// The login (FormLogin) and the password change (FormAlterarSenhaUsuario) on the control
+    /// database of the SQL Server stand-in.
+    /// </summary>
+    public class LoginTests
+    {
+        private static Exception Falha(string login, string senha)
+        {
+            var controller = new Controller(new Form(), new Panel());
+            var erro = Assert.ThrowsAny<Exception>(() => new FormLogin(controller).Autenticar(login, senha).Result);
+            return erro is AggregateException agregada ? agregada.InnerException : erro;
+        }
+
+        [Fact]
+        public void LoginDoAdministradorRegistraOAcesso()
+        {
+            var controller = Sessao.Abrir();
+
+            Assert.True(controller.ObterUsuarioLogado().Administrador);
+            Assert.Equal(Sessao.SenhaAdmin, controller.ObterUsuarioLogado().Senha);
+            var ultimoAcesso = AlimentaObjetos.GetBuscaCampo("Top 1 computador", "acessos", "Where usuarios_id = " + controller.ObterUsuarioLogado().Id + " Order By id Desc");
+            Assert.Equal(SystemInformation.ComputerName.Trim().ToUpper(), ultimoAcesso);
+        }
+
+        [Fact]
+        public void LoginRecusaCamposVaziosUsuarioDesconhecidoESenhaErrada()
+        {
+            Assert.IsType<UsuarioLoginNuloException>(Falha("", "admin"));
+            Assert.IsType<UsuarioSenhaNuloException>(Falha(Sessao.EmailAdmin, ""));
+            Assert.IsType<UsuarioInexistenteException>(Falha("ninguem@dbcontrol.local", "admin"));
+            Assert.IsType<UsuarioSenhaInvalidoException>(Falha(Sessao.EmailAdmin, "errada"));
+        }
+
+        [Fact]
+        public void NovaSenhaEntraEAAntigaNao()
+        {
+            var controller = Sessao.Abrir();
+            var troca = new FormAlterarSenhaUsuario(controller);
+            troca.AlterarSenha(Sessao.SenhaAdmin, "nova#senha", "nova#senha").Wait();
+            try
+            {
+                Assert.IsType<UsuarioSenhaInvalidoException>(Falha(Sessao.EmailAdmin, Sessao.SenhaAdmin));
+                Assert.Equal(Sessao.EmailAdmin, Sessao.Abrir(Sessao.EmailAdmin, "nova#senha").ObterUsuarioLogado().Email);
+            }
+            finally
+            {
+                troca.AlterarSenha("nova#senha", Sessao.SenhaAdmin, Sessao.SenhaAdmin).Wait();
+            }
+        }
+    }
+}
