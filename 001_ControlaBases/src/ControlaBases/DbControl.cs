@@ -21,6 +21,8 @@ namespace ControlaBases
 
         private void DbControl_Shown(object sender, EventArgs e)
         {
+            // Showing the window again after the login raises Shown again: the login runs once.
+            Shown -= DbControl_Shown;
             if (!_controller.Layout.ExibirLogin())
             {
                 Close();
