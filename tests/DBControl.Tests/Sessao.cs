@@ -1,4 +1,8 @@
 using ControlaBases.Controllers;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using ControlaBases.Views;
 using System.Windows.Forms;
 using Xunit;
@@ -25,5 +29,39 @@ namespace DBControl.Tests
             controller.AlteraUsuarioLogado(new FormLogin(controller).Autenticar(email, senha).Result);
             return controller;
         }
+    }
+
+    /// <summary>
+    /// Answers the program's message boxes (Alert) while a job runs: each one opened is closed
+    /// and its caption kept in Legendas.
+    /// </summary>
+    sealed class Mensagens : IDisposable
+    {
+        private readonly Timer _timer = new Timer { Interval = 100 };
+        public readonly List<string> Legendas = new List<string>();
+
+        public Mensagens()
+        {
+            _timer.Tick += (s, e) =>
+            {
+                foreach (var caixa in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    Legendas.Add(caixa.Text);
+                    caixa.Close();
+                }
+            };
+            _timer.Start();
+        }
+
+        public void Dispose() => _timer.Dispose();
+    }
+
+    static class Privado
+    {
+        public static T Campo<T>(object objeto, string nome) =>
+            (T)objeto.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objeto);
+
+        public static void Chamar(object objeto, string metodo) =>
+            objeto.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objeto, new object[] { objeto, EventArgs.Empty });
     }
 }
