@@ -27,6 +27,9 @@ namespace DBControl.Tests
             janela.Controls.Add(conteudo);
             var controller = new Controller(janela, conteudo);
             controller.AlteraUsuarioLogado(new FormLogin(controller).Autenticar(email, senha).Result);
+            // The access log is pruned in the background on the users' connection; the next
+            // command on that connection waits for it, as a person would.
+            System.Threading.Thread.Sleep(500);
             return controller;
         }
     }
