@@ -90,7 +90,7 @@ namespace ControlaBases.Views
                 {
                     var item = listaAvalicaoPendente.Items.Add(ticket.Id);
                     item.SubItems.Add(ticket.Id);
-                    item.SubItems.Add(ticket.Id);
+                    item.SubItems.Add(ticket.TicketsVinculados?.FirstOrDefault()?.Id);
                     // Each ticket needs at least one client; otherwise the loop stops and the
                     // catch below reports it.
                     item.SubItems.Add(ticket.Clientes[0].Nome);

@@ -48,20 +48,29 @@ namespace ControlaBases.Views
 
         private async void btnGerar_Click(object sender, EventArgs e)
         {
+            string arquivo;
             try
             {
                 btnGerar.Enabled = false;
-                var arquivo = await GerarRelatorio(cboUsuario.Text, dtpInicio.Value.Date, dtpFim.Value.Date, cboStatus.Text);
+                arquivo = await GerarRelatorio(cboUsuario.Text, dtpInicio.Value.Date, dtpFim.Value.Date, cboStatus.Text);
                 lbArquivo.Text = "Relatório gerado: " + arquivo;
-                Process.Start(arquivo);
             }
             catch (Exception ex)
             {
                 Alert.Erro("Erro ao gerar o relatório!\r\n" + ex.Message);
+                return;
             }
             finally
             {
                 btnGerar.Enabled = true;
+            }
+            try
+            {
+                Process.Start(arquivo);
+            }
+            catch (Exception ex)
+            {
+                Alert.Atencao("Relatório gerado em " + arquivo + ", mas não foi possível abri-lo: " + ex.Message);
             }
         }
 
