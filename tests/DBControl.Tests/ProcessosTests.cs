@@ -1,0 +1,75 @@
+using ControlaBases.Classes;
+using ControlaBases.Views;
+using DBControl.Domain.Models;
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DBControl.Tests
+{
+    /// <summary>
+    /// The processes screen (UCProcessos) and the process jobs of Controle on the stand-ins.
+    /// </summary>
+    public class ProcessosTests
+    {
+        private static Processo NovoProcesso(string banco)
+        {
+            var ticket = new Random().Next(100000, 999999);
+            var pasta = AlimentaObjetos.GetBuscaCampo("Campo1", "DadoEntidade", "Where Entidade_id = 2 and Descricao = 'Caminho'");
+            AlimentaObjetos.GetBuscaDinamicaBases("restore database [" + banco + "] from disk = '" + Path.Combine(pasta, "Service.bak") + "'");
+            AlimentaObjetos.SetInsereRegistro("Bases", "Base, Generica, Ativa", "'" + banco + "', 0, 1");
+            AlimentaObjetos.SetInsereRegistro("ProcessoChamado", "NomeEmpresa, Chamado, Base, DataInicio, Usuario_id, Status, Movidesk", "'Cliente', " + ticket + ", '" + banco + "', GetDate(), 1, 'A', 1");
+            AlimentaObjetos.SetInsereRegistro("BaseMovimento", "DataRestauracao, processoChamado_id, base", "GetDate(), 0, '" + banco + "'");
+            return Sessao.Abrir().BuscarProcessosUsuario("Administrador", ticket.ToString(), DateTime.Today, null, "Todos").Result.Single();
+        }
+
+        [Fact]
+        public void TelaCarregaTicketsAbertosBasesEProcessos()
+        {
+            var controller = Sessao.Abrir();
+            var tela = new UCProcessos(controller);
+            tela.IniciarComponentes();
+
+            tela.Atualizar(true, true, true).Wait();
+
+            Assert.Equal(new[] { "5001 - Mercado Bom Preço Ltda", "5002 - Padaria Pão Quente" }, Privado.Campo<ComboBox>(tela, "cboTickets").Items.Cast<Processo>().Select(p => p.Ticket));
+            Assert.Equal("Nova Base", Privado.Campo<ComboBox>(tela, "cboBases").Items[0]);
+            Assert.Contains(Privado.Campo<ListView>(tela, "lvProcessos").Items.Cast<ListViewItem>(), i => i.Text == "5002 - Padaria Pão Quente" && i.SubItems[1].Text == "Service");
+        }
+
+        [Fact]
+        public void EnvioERetornoDoDesenvolvimentoRegistramOMovimentoEAtualizamAAr()
+        {
+            var processo = NovoProcesso("dbdesenv_" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            processo.Analise = 5101;
+
+            Controle.EnviaDesenvolvimento(processo, 1);
+
+            Assert.Equal("D", AlimentaObjetos.GetBuscaCampo("Status", "ProcessoChamado", "Where ProcessoChamado_id = " + processo.Id));
+            Assert.Equal("5101", AlimentaObjetos.GetBuscaCampo("Analise", "ProcessoChamado", "Where ProcessoChamado_id = " + processo.Id));
+            var configuracoes = new ControlaBases.Properties.Settings();
+            var ar = new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(configuracoes.UrlMovidesk + "tickets?token=" + configuracoes.TokenMovidesk + "&id=5101");
+            Assert.Contains("Base: " + processo.Base.Nome, ar);
+
+            Controle.RetornaDesenvolvimento(processo, 1);
+
+            Assert.Equal("A", AlimentaObjetos.GetBuscaCampo("Status", "ProcessoChamado", "Where ProcessoChamado_id = " + processo.Id));
+            Assert.Equal("ER", string.Concat(AlimentaObjetos.GetBuscaDinamica("Select Tipo From BaseDesenvolvimento Where ProcessoChamado_id = " + processo.Id + " Order By 1").Rows.Cast<System.Data.DataRow>().Select(r => r[0])));
+        }
+
+        [Fact]
+        public void FechamentoDoProcessoRemoveABase()
+        {
+            var processo = NovoProcesso("dbfecha_" + Guid.NewGuid().ToString("N").Substring(0, 6));
+
+            Controle.RemoveBase(processo.Base.Nome, processo.Id);
+
+            Assert.Equal("F", AlimentaObjetos.GetBuscaCampo("Status", "ProcessoChamado", "Where ProcessoChamado_id = " + processo.Id));
+            Assert.False(Sessao.Abrir().ExisteBase(processo.Base.Nome).Result);
+            Assert.Equal("0", AlimentaObjetos.GetBuscaCampo("Count(1)", "Bases", "Where Base = '" + processo.Base.Nome + "'"));
+        }
+    }
+}
