@@ -56,5 +56,21 @@ namespace DBControl.Tests
                 troca.AlterarSenha("nova#senha", Sessao.SenhaAdmin, Sessao.SenhaAdmin).Wait();
             }
         }
+
+        [Fact]
+        public void ConexaoDoOraculoGravadaAbreOBancoDoOraculo()
+        {
+            using (var mensagens = new Mensagens())
+            using (var conexao = new FormConexaoOraculo())
+            {
+                conexao.Show();
+                Assert.Equal("DbControl#Local1", Privado.Campo<TextBox>(conexao, "txtSenha").Text);
+                Privado.Campo<Button>(conexao, "btnGravar").PerformClick();
+                Assert.Equal(new[] { "DB Control - Aviso" }, mensagens.Legendas);
+            }
+
+            Assert.NotEqual("DbControl#Local1", AlimentaObjetos.GetBuscaCampo("Campo1", "DadoEntidade", "Where Entidade_id = 4 and Descricao = 'Senha'"));
+            Assert.NotEmpty(AlimentaObjetos.GetBuscaDinamicaOraculo("CodColaborador, Nome", "Colaboradores", "Where Ativo = 1").Rows);
+        }
     }
 }
