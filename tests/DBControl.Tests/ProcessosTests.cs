@@ -21,7 +21,7 @@ namespace DBControl.Tests
             var pasta = AlimentaObjetos.GetBuscaCampo("Campo1", "DadoEntidade", "Where Entidade_id = 2 and Descricao = 'Caminho'");
             AlimentaObjetos.GetBuscaDinamicaBases("restore database [" + banco + "] from disk = '" + Path.Combine(pasta, "Service.bak") + "'");
             AlimentaObjetos.SetInsereRegistro("Bases", "Base, Generica, Ativa", "'" + banco + "', 0, 1");
-            AlimentaObjetos.SetInsereRegistro("ProcessoChamado", "NomeEmpresa, Chamado, Base, DataInicio, Usuario_id, Status, Movidesk", "'Cliente', " + ticket + ", '" + banco + "', GetDate(), 1, 'A', 1");
+            AlimentaObjetos.SetInsereRegistro("ProcessoChamado", "NomeEmpresa, Chamado, Base, Base_id, DataInicio, Usuario_id, Status, Movidesk", "'Cliente', " + ticket + ", '" + banco + "', (Select Max(Base_id) From Bases Where Base = '" + banco + "'), GetDate(), 1, 'A', 1");
             AlimentaObjetos.SetInsereRegistro("BaseMovimento", "DataRestauracao, processoChamado_id, base", "GetDate(), 0, '" + banco + "'");
             return Sessao.Abrir().BuscarProcessosUsuario("Administrador", ticket.ToString(), DateTime.Today, null, "Todos").Result.Single();
         }
@@ -70,6 +70,30 @@ namespace DBControl.Tests
             Assert.Equal("F", AlimentaObjetos.GetBuscaCampo("Status", "ProcessoChamado", "Where ProcessoChamado_id = " + processo.Id));
             Assert.False(Sessao.Abrir().ExisteBase(processo.Base.Nome).Result);
             Assert.Equal("0", AlimentaObjetos.GetBuscaCampo("Count(1)", "Bases", "Where Base = '" + processo.Base.Nome + "'"));
+        }
+
+        [Fact]
+        public void TransferenciaLevaOsProcessosEOMaterialDoOraculoParaOutraBase()
+        {
+            var origem = NovoProcesso("dborigem_" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            var destino = "dbdestino_" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            AlimentaObjetos.SetInsereRegistro("Bases", "Base, Generica, Ativa", "'" + destino + "', 0, 1");
+            using (var cmd = new System.Data.SqlClient.SqlCommand("Insert Into AnaliseRequisitos (MaterialSuporte) Values ('Base: " + origem.Base.Nome + "')", Persist.ConnOraculo()))
+                cmd.ExecuteNonQuery();
+            // A session starts with the Oráculo connection closed.
+            Persist.connOraculoS.Close();
+
+            using (var mensagens = new Mensagens())
+            using (var transferir = new FormTransferirProcessos(Sessao.Abrir()) { BaseId = Convert.ToInt32(AlimentaObjetos.GetBuscaCampo("Base_id", "Bases", "Where Base = '" + origem.Base.Nome + "'")) })
+            {
+                transferir.Show();
+                Privado.Campo<ComboBox>(transferir, "cboBaseDestino").SelectedIndex = Privado.Campo<ComboBox>(transferir, "cboBaseDestino").FindStringExact(destino);
+                Privado.Campo<Button>(transferir, "btnTransferir").PerformClick();
+            }
+
+            Assert.Equal(destino, AlimentaObjetos.GetBuscaCampo("Base", "ProcessoChamado", "Where ProcessoChamado_id = " + origem.Id));
+            Assert.Equal("1", AlimentaObjetos.GetBuscaCampoOraculo("qtde", "AnaliseRequisitos", "Where MaterialSuporte = 'Base: " + destino + "'", "Count(1) as"));
+            Assert.False(Sessao.Abrir().ExisteBase(origem.Base.Nome).Result);
         }
     }
 }

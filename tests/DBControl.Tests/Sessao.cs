@@ -35,8 +35,8 @@ namespace DBControl.Tests
     }
 
     /// <summary>
-    /// Answers the program's message boxes (Alert) while a job runs: each one opened is closed
-    /// and its caption kept in Legendas.
+    /// Answers the program's message boxes (Alert) while a job runs: each one opened is
+    /// answered Yes (OK) and its caption kept in Legendas.
     /// </summary>
     sealed class Mensagens : IDisposable
     {
@@ -50,7 +50,7 @@ namespace DBControl.Tests
                 foreach (var caixa in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
                     Legendas.Add(caixa.Text);
-                    caixa.Close();
+                    caixa.DialogResult = DialogResult.Yes;
                 }
             };
             _timer.Start();

@@ -157,7 +157,7 @@ namespace ControlaBases.Views
                             // This is a second database, so it needs its own command and
                             // connection. It is matched by name only, because ids are not used
                             // there.
-                            sqlComm.Connection = Persist.connOraculoS;
+                            sqlComm.Connection = Persist.ConnOraculo();
 
                             sqlComm.Parameters.Add("@nomeBaseOrigem", SqlDbType.VarChar).Value = nomeBaseOrigem;
                             sqlComm.Parameters.Add("@nomeBaseDestino", SqlDbType.VarChar).Value = nomeBaseDestino;
