@@ -16,6 +16,10 @@ namespace DBControl.Tests
     {
         private static readonly DateTime InicioArs = new DateTime(2026, 12, 1);
 
+        // The sample has three ARs to evaluate: each test gives its AR back.
+        private static void Desavaliar(string codAR) =>
+            new System.Data.SqlClient.SqlCommand("Delete From AvaliacaoARs Where CodAR = " + codAR, Persist.ConnDbControl()).ExecuteNonQuery();
+
         [Fact]
         public void ArAvaliadaSaiDaListaDePendentes()
         {
@@ -26,6 +30,7 @@ namespace DBControl.Tests
             AlimentaObjetos.SetInsereRegistro("AvaliacaoARs", "CodAR, Avaliado_Id, Solucionado, Nota, Observacoes, DataAvaliacao", pendentes[0] + ", 1, 1, 4, 'ok', GetDate()");
 
             Assert.Equal(pendentes.Skip(1), controller.BuscarTicketsAvalicaoPendente(InicioArs).Result.Select(t => t.Id));
+            Desavaliar(pendentes[0]);
         }
 
         [Fact]
@@ -46,6 +51,7 @@ namespace DBControl.Tests
 
             Assert.Equal("5", AlimentaObjetos.GetBuscaCampo("Nota", "AvaliacaoARs", "Where CodAR = " + codAR));
             Assert.DoesNotContain(codAR.ToString(), controller.BuscarTicketsAvalicaoPendente(InicioArs).Result.Select(t => t.Id));
+            Desavaliar(codAR.ToString());
         }
 
         [Fact]

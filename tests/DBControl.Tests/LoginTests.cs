@@ -23,7 +23,7 @@ namespace DBControl.Tests
         [Fact]
         public void LoginDoAdministradorRegistraOAcesso()
         {
-            var controller = Sessao.Abrir();
+            var controller = Sessao.Abrir(Sessao.EmailAdmin, Sessao.SenhaAdmin);
 
             Assert.True(controller.ObterUsuarioLogado().Administrador);
             Assert.Equal(Sessao.SenhaAdmin, controller.ObterUsuarioLogado().Senha);

@@ -20,7 +20,18 @@ namespace DBControl.Tests
         public const string EmailAdmin = "admin@dbcontrol.local";
         public const string SenhaAdmin = "admin";
 
-        public static Controller Abrir(string email = EmailAdmin, string senha = SenhaAdmin)
+        private static Controller _administrador;
+
+        /// <summary>
+        /// The administrator's session is opened once and shared: each session holds its own
+        /// connections, and the pool of the SqlClient has a limit.
+        /// </summary>
+        public static Controller Abrir()
+        {
+            return _administrador = _administrador ?? Abrir(EmailAdmin, SenhaAdmin);
+        }
+
+        public static Controller Abrir(string email, string senha)
         {
             var janela = new Form();
             var conteudo = new Panel();

@@ -55,7 +55,7 @@ namespace DBControl.Tests
             Assert.Contains("processos Abertos", Erro(() => _controller.RemoverUsuario(comProcesso.Id).Wait()));
             AlimentaObjetos.SetAlteraCampos("ProcessoChamado", "Where Usuario_id = " + comProcesso.Id, "Status = 'F'");
 
-            _controller.GravaVersaoAppUsuario(comProcesso.Id, "");
+            _controller._context.Usuario.GravarLogAcesso(comProcesso.Id, "", "1.0.0.0", "PC-TESTE");
             _controller.RemoverUsuario(comProcesso.Id).Wait();
 
             Assert.Equal(0, _controller.BuscarUsuario(comProcesso.Email).Result.Id);

@@ -535,6 +535,7 @@ namespace ControlaBases.Classes
                 posicao = m_rtb.Find(texto, inicio, RichTextBoxFinds.None);
                 if (posicao != -1)
                 {
+                    m_rtb.Select(posicao, texto.Length);
                     m_rtb.SelectionColor = cor;
                     m_rtb.SelectedText = texto;
                     inicio = posicao + texto.Length;

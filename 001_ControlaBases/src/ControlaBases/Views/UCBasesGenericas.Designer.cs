@@ -124,7 +124,6 @@ namespace ControlaBases.Views
             this.BtnInstrucaoSQL.Size = new System.Drawing.Size(32, 23);
             this.BtnInstrucaoSQL.TabIndex = 58;
             this.BtnInstrucaoSQL.UseVisualStyleBackColor = true;
-            this.BtnInstrucaoSQL.Visible = false;
             this.BtnInstrucaoSQL.Click += new System.EventHandler(this.BtnInstrucaoSQL_Click);
             // 
             // btnAnalisarBase

@@ -1,0 +1,202 @@
+using ControlaBases.Classes;
+using ControlaBases.Views;
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DBControl.Tests
+{
+    /// <summary>
+    /// The screens that work inside a client database, on the stand-in's sample database Service:
+    /// the SQL editor, the query builder, the database analysis and the service reset.
+    /// </summary>
+    public class ClientesTests
+    {
+        private const string Banco = "Service";
+
+        // The editor as UCBasesGenericas.BtnInstrucaoSQL_Click opens it.
+        private static FormEventosSql AbrirEditor()
+        {
+            var editor = new FormEventosSql { nomeBanco = Banco, Text = "Instruções SQL Server - BASE: " + Banco };
+            editor.Show();
+            return editor;
+        }
+
+        private static FormResultadoSql[] Grades(FormEventosSql editor) =>
+            Privado.Campo<GroupBox>(editor, "gbAreaResultado").Controls.OfType<FormResultadoSql>().ToArray();
+
+        private static string Mensagem(FormEventosSql editor) => Privado.Campo<RichTextBox>(editor, "txtMensagens").Text;
+
+        // A column's values in a database, read on the master connection.
+        private static string[] Valores(string banco, string sql) =>
+            AlimentaObjetos.GetBuscaDinamicaBases(sql.Replace("dbo.", "[" + banco + "].dbo.")).Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
+
+        /// <summary>Runs acao on the first form of type T once it is open and loaded (for modal dialogs).</summary>
+        private static Timer Quando<T>(Func<T, bool> pronto, Action<T> acao) where T : Form
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var form = System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (form == null || !pronto(form)) return;
+                timer.Stop();
+                acao(form);
+            };
+            timer.Start();
+            return timer;
+        }
+
+        [Fact]
+        public void EditorListaAsTabelasMostraOSelectNaGradeEContaAsLinhasDoUpdate()
+        {
+            using (var mensagens = new Mensagens())
+            using (var editor = AbrirEditor())
+            {
+                var tabelas = Privado.Campo<TreeView>(editor, "trwEsquena").Nodes.Cast<TreeNode>().ToList();
+                Assert.Contains("Clientes", tabelas.Select(n => n.Text));
+                Assert.Contains("Orçamentos", tabelas.Select(n => n.Text));
+                Assert.Contains("Nome (nvarchar(150))", tabelas.Single(n => n.Text == "Clientes").Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+                editor.txtSql.Text = "select CodCliente, Nome from Clientes where Tipo = 'C' order by CodCliente";
+                Privado.Chamar(editor, "btExecutar_Click");
+                var grade = Grades(editor).Single();
+                Assert.Equal("Linhas: 3", grade.lbLinhas.Text);
+                Assert.Equal("Cliente Monitorado S/A", grade.listaResultadoBusca.Rows[0].Cells["Nome"].Value);
+
+                editor.txtSql.Text = "update Clientes set Nome = Nome where Tipo = 'V'";
+                Privado.Chamar(editor, "btExecutar_Click");
+                Assert.Equal("Executado com Sucesso! 2 Linhas Afetadas \n", Mensagem(editor));
+                Assert.Empty(Grades(editor));
+                Assert.Empty(mensagens.Legendas);
+            }
+        }
+
+        [Fact]
+        public void BuscaDinamicaDeDuasTabelasUnidasComCondicaoTrazAsLinhasCertasNoEditor()
+        {
+            Exception falha = null;
+            using (var mensagens = new Mensagens())
+            using (var editor = AbrirEditor())
+            using (Quando<FormBuscaDinamica>(f => f.Visible && Privado.Campo<TreeView>(f, "tvTabelas").Nodes.Count > 0 && !System.Windows.Forms.Application.OpenForms.OfType<FormProgresso>().Any(), busca =>
+            {
+                try
+                {
+                    TreeNode No(string arvore, string tabela, string campo = null)
+                    {
+                        var t = Privado.Campo<TreeView>(busca, arvore).Nodes.Cast<TreeNode>().Single(n => n.Text == tabela);
+                        return campo == null ? t : t.Nodes.Cast<TreeNode>().Single(n => n.Text == campo);
+                    }
+                    No("tvTabelas", "Clientes", "Nome").Checked = true;
+                    No("tvTabelas", "Empresas", "RazãoSocial").Checked = true;
+
+                    Privado.Chamar(busca, "btUnirTabelas_Click");
+                    Privado.Campo<TreeView>(busca, "tvUniao").SelectedNode = No("tvUniao", "Clientes", "Empresa");
+                    Privado.Chamar(busca, "btUniaoIgual_Click");
+                    Privado.Campo<TreeView>(busca, "tvUniao").SelectedNode = No("tvUniao", "Empresas", "CodEmpresa");
+                    Privado.Chamar(busca, "btUniaoOk_Click");
+
+                    Privado.Chamar(busca, "btUsarCond_Click");
+                    Privado.Campo<TreeView>(busca, "tvCamposCondicoes").SelectedNode = No("tvCamposCondicoes", "Empresas", "RazãoSocial");
+                    Privado.Campo<MaskedTextBox>(busca, "txtcondicaoDe").Text = "Exemplo Ltda";
+                    Privado.Chamar(busca, "btCondicoesOk_Click");
+
+                    Privado.Chamar(busca, "btGerarCodigo_Click");
+                }
+                catch (Exception e) { falha = e; busca.Close(); }
+            }))
+            {
+                Privado.Chamar(editor, "btBuscaDinamica_Click");
+
+                Assert.Null(falha);
+                Assert.Empty(mensagens.Legendas);
+                Assert.Equal("SELECT  Clientes.Nome, Empresas.RazãoSocial FROM  Clientes, Empresas WHERE Clientes.Empresa = Empresas.CodEmpresa and Empresas.RazãoSocial like '%Exemplo Ltda%'", editor.txtSql.Text, ignoreCase: true);
+                var grade = Grades(editor).Single();
+                Assert.Equal("Linhas: 2", grade.lbLinhas.Text);
+                Assert.Equal(new[] { "Cliente Monitorado S/A", "Cliente Rastreado Ltda" },
+                    grade.listaResultadoBusca.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["Nome"].Value.ToString()).OrderBy(n => n));
+            }
+        }
+
+        [Fact]
+        public void AnaliseDaBaseListaAsVerificacoes()
+        {
+            using (var mensagens = new Mensagens())
+            using (var analise = new FormAnaliseBase { bancoSelecionado = Banco })
+            {
+                analise.Show();
+                Privado.Chamar(analise, "Button1_Click");
+
+                Assert.Empty(mensagens.Legendas);
+                var linhas = Privado.Campo<ListView>(analise, "listaResultados").Items.Cast<ListViewItem>()
+                    .Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(s => s.Text))).ToList();
+                Assert.Contains("0001|0001|NÃO|Forma de Pagamento Padrão do Faturamento em Lote", linhas);
+                Assert.Contains("0002|0002|SIM|Forma de Pagamento Padrão do Faturamento em Lote", linhas);
+                Assert.Contains("0000|0000|NÃO|O Gerenciador de E-mails está configurado", linhas);
+                Assert.Contains("0000|0002|SIM|O Centro de Resultados Padrão dos Clientes de Locação NÃO está configurado", linhas);
+                Assert.Contains("0001|0001|NÃO|Os Centros de Resultados Padrões para OSs estão configurados", linhas);
+                Assert.Contains("0000|0000|SIM|Há 2 Usuários com Permissão para Alterar Usuários", linhas);
+                Assert.Equal(linhas.Count, Privado.Campo<DataTable>(analise, "tbResultados").Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void ServiceResetTrocaOsEmailsEAsPastasDaBase()
+        {
+            var controller = Sessao.Abrir();
+            var banco = "reset_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var pastaBackups = AlimentaObjetos.GetBuscaCampo("Campo1", "DadoEntidade", "Where Entidade_id = 2 and Descricao = 'Caminho'");
+            using (var cmd = new SqlCommand("Restore Database [" + banco + "] From Disk = @arquivo", Persist.ConnBancos()))
+            {
+                cmd.Parameters.AddWithValue("@arquivo", Path.Combine(pastaBackups, "Service.bak"));
+                cmd.ExecuteNonQuery();
+            }
+            AlimentaObjetos.SetInsereRegistro("Bases", "Base, DataRestauracao, Generica, Ativa", "'" + banco + "', GetDate(), 1, 1");
+            var baseId = Convert.ToInt32(AlimentaObjetos.GetBuscaCampo("Base_id", "Bases", "Where Base = '" + banco + "'"));
+            FormResetBases reset = null;
+            try
+            {
+                string email;
+                string[] pastas;
+                using (var mensagens = new Mensagens())
+                using (reset = new FormResetBases(baseId, controller))
+                {
+                    reset.Show();
+                    Assert.Equal(banco, Privado.Campo<ListBox>(reset, "listBases").Text);
+                    email = Privado.Campo<TextBox>(reset, "txtCliEmail").Text;
+                    pastas = new[] { "txtDirModContrato", "txtDirGerContrato", "txtDirArquivos", "txtDirArquivos", "txtDirRemBancaria", "txtDirRetBancario", "txtDirRetBancarioSeg", "txtDirXmlNfse" }
+                        .Select(caixa => Privado.Campo<TextBox>(reset, caixa).Text).ToArray();
+                    Assert.Equal(Sessao.EmailAdmin, email);
+                    Assert.All(pastas, p => Assert.NotEqual("", p));
+                    Assert.All(Privado.Campo<Panel>(reset, "pnlAcoes").Controls.OfType<CheckBox>(), c => Assert.True(c.Checked));
+
+                    Privado.Chamar(reset, "BtnExecutar_Click");
+
+                    Assert.Equal("DB Control - Aviso", mensagens.Legendas.Last());
+                    Assert.DoesNotContain(mensagens.Legendas, l => l.EndsWith("Erro"));
+                }
+
+                Assert.Equal(new[] { email }, Valores(banco, "Select Email From dbo.Clientes Union Select EmailNotaDigital From dbo.Clientes Union Select EmailCobrança From dbo.Clientes " +
+                    "Union Select Email From dbo.Empresas Union Select Email From dbo.ClientesPostos Where Email Is Not Null Union Select Email From dbo.AceiteDigitalTestemunha"));
+                Assert.Equal(pastas, Valores(banco, "Select Descreve From dbo.DadosEntidades Where CodEntidade = 107 Union All Select Descreve From dbo.DadosEntidades Where CodEntidade = 76 " +
+                    "Union All Select Descreve From dbo.DadosEntidades Where CodEntidade = 87 Union All Select Descreve From dbo.DadosEntidades Where CodEntidade = 172 " +
+                    "Union All Select Pasta From dbo.BancosEmpresa Where Empresa = 1 Union All Select PastaRetorno From dbo.BancosEmpresa Where Empresa = 1 " +
+                    "Union All Select PastaSegurança From dbo.BancosEmpresa Where Empresa = 1 Union All Select PastaXMLs From dbo.ParametrosNFSe"));
+                Assert.Equal(new[] { "financeiro@cliente10.local" }, Valores(Banco, "Select Email From dbo.Clientes Where CodCliente = 10"));
+            }
+            finally
+            {
+                new SqlCommand("Use master", Persist.ConnBancos()).ExecuteNonQuery();
+                Controle.RemoveBaseGenerica(banco);
+                // The test host's config has no userSettings, so Mono saves every setting the form
+                // did not change as empty, the control database's connection included: back to
+                // the defaults.
+                var configuracoes = reset == null ? null : Privado.Campo<object>(reset, "propriedades");
+                configuracoes?.GetType().GetMethod("Reset").Invoke(configuracoes, null);
+            }
+        }
+    }
+}
