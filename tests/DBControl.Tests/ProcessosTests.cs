@@ -95,5 +95,22 @@ namespace DBControl.Tests
             Assert.Equal("1", AlimentaObjetos.GetBuscaCampoOraculo("qtde", "AnaliseRequisitos", "Where MaterialSuporte = 'Base: " + destino + "'", "Count(1) as"));
             Assert.False(Sessao.Abrir().ExisteBase(origem.Base.Nome).Result);
         }
+
+        [Fact]
+        public void FiltrosPorUsuarioTextoPeriodoEStatus()
+        {
+            var controller = Sessao.Abrir();
+            var texto = "flt" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            AlimentaObjetos.SetInsereRegistro("ProcessoChamado", "NomeEmpresa, Chamado, Base, DataInicio, Usuario_id, Status, Movidesk", "'Aberto', 11, '" + texto + "_a', '2024-03-10', 1, 'A', 1");
+            AlimentaObjetos.SetInsereRegistro("ProcessoChamado", "NomeEmpresa, Chamado, Base, DataInicio, Usuario_id, Status, Movidesk", "'Fechado', 12, '" + texto + "_f', '2024-03-20', 1, 'F', 1");
+            string[] Empresas(string usuario, DateTime fim, string status) =>
+                controller.BuscarProcessosUsuario(usuario, texto, new DateTime(2024, 3, 1), fim, status).Result.Select(p => p.NomeEmpresa).OrderBy(n => n).ToArray();
+
+            Assert.Equal(new[] { "Aberto", "Fechado" }, Empresas("Administrador", new DateTime(2024, 3, 31), "Todos"));
+            Assert.Equal(new[] { "Fechado" }, Empresas("Administrador", new DateTime(2024, 3, 31), "Fechado"));
+            Assert.Equal(new[] { "Aberto" }, Empresas("Administrador", new DateTime(2024, 3, 15), "Aberto/Em Desenv."));
+            Assert.Equal(new[] { "Aberto", "Fechado" }, Empresas("", new DateTime(2024, 3, 31), "Todos"));
+            Assert.Empty(Empresas("Ninguém", new DateTime(2024, 3, 31), "Todos"));
+        }
     }
 }
