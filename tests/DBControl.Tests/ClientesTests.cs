@@ -35,21 +35,6 @@ namespace DBControl.Tests
         private static string[] Valores(string banco, string sql) =>
             AlimentaObjetos.GetBuscaDinamicaBases(sql.Replace("dbo.", "[" + banco + "].dbo.")).Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
 
-        /// <summary>Runs acao on the first form of type T once it is open and loaded (for modal dialogs).</summary>
-        private static Timer Quando<T>(Func<T, bool> pronto, Action<T> acao) where T : Form
-        {
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                var form = System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (form == null || !pronto(form)) return;
-                timer.Stop();
-                acao(form);
-            };
-            timer.Start();
-            return timer;
-        }
-
         [Fact]
         public void EditorListaAsTabelasMostraOSelectNaGradeEContaAsLinhasDoUpdate()
         {
@@ -81,7 +66,7 @@ namespace DBControl.Tests
             Exception falha = null;
             using (var mensagens = new Mensagens())
             using (var editor = AbrirEditor())
-            using (Quando<FormBuscaDinamica>(f => f.Visible && Privado.Campo<TreeView>(f, "tvTabelas").Nodes.Count > 0 && !System.Windows.Forms.Application.OpenForms.OfType<FormProgresso>().Any(), busca =>
+            using (Privado.Quando<FormBuscaDinamica>(f => f.Visible && Privado.Campo<TreeView>(f, "tvTabelas").Nodes.Count > 0 && !System.Windows.Forms.Application.OpenForms.OfType<FormProgresso>().Any(), busca =>
             {
                 try
                 {

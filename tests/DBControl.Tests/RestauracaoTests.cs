@@ -48,18 +48,12 @@ namespace DBControl.Tests
         {
             var controller = Sessao.Abrir();
             var banco = "GEN_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            var escolha = new System.Windows.Forms.Timer { Interval = 200 };
-            escolha.Tick += (s, e) =>
+            using (Privado.Quando<FormEscolheBase>(form => true, form =>
             {
-                var form = System.Windows.Forms.Application.OpenForms.OfType<FormEscolheBase>().FirstOrDefault();
-                if (form == null) return;
-                escolha.Stop();
                 form.listaBases.Items[1].Selected = true;
                 ((IButtonControl)form.AcceptButton).PerformClick();
-            };
-            escolha.Start();
-
-            controller.IniciaRestacaoGenerica(Backup("Service_2sets.bak"), banco, null, true, false, false);
+            }))
+                controller.IniciaRestacaoGenerica(Backup("Service_2sets.bak"), banco, null, true, false, false);
 
             Assert.Equal(DateTime.Today.ToString("dd/MM/yyyy"), Campo("Campo1", "DadoEntidade", "Where Entidade_id = 7 and Descricao = '" + banco + "'"));
             Assert.Equal("1", Campo("Campo2", "DadoEntidade", "Where Entidade_id = 7 and Descricao = '" + banco + "'"));

@@ -75,6 +75,21 @@ namespace DBControl.Tests
         public static T Campo<T>(object objeto, string nome) =>
             (T)objeto.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objeto);
 
+        /// <summary>Runs acao on the first form of type T once it is open and loaded (for modal dialogs).</summary>
+        public static Timer Quando<T>(Func<T, bool> pronto, Action<T> acao) where T : Form
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var form = System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (form == null || !pronto(form)) return;
+                timer.Stop();
+                acao(form);
+            };
+            timer.Start();
+            return timer;
+        }
+
         public static void Chamar(object objeto, string metodo) =>
             objeto.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objeto, new object[] { objeto, EventArgs.Empty });
     }
