@@ -34,9 +34,10 @@ namespace DBControl.Tests
         }
 
         [Fact]
-        public void StatusDeTicketInexistenteLancaErro()
+        public void StatusDoTicketEAJustificativaOuOStatusEInexistenteLancaErro()
         {
             Assert.Equal("Aguardando cliente", _servico.BuscarStatusTicket(5002).Result);
+            Assert.Equal("Em atendimento", _servico.BuscarStatusTicket(5001).Result);
             Assert.ThrowsAny<Exception>(() => _servico.BuscarStatusTicket(999999).Result);
         }
 

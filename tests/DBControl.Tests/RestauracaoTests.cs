@@ -44,6 +44,45 @@ namespace DBControl.Tests
         }
 
         [Fact]
+        public void CancelarAEscolhaDoConjuntoNaoRestauraNemCriaProcesso()
+        {
+            var controller = Sessao.Abrir();
+            var ticket = new Random().Next(100000, 999999);
+            var pc = new Processo { TicketMovidesk = ticket, NomeEmpresa = "Cliente Teste", Base = new Base(""), Status = "A" };
+
+            using (Privado.Quando<FormEscolheBase>(form => true, form => Privado.Campo<Button>(form, "btnCancelar").PerformClick()))
+                controller.IniciaRestauracao(pc, Backup("Service_2sets.bak"), false, controller.ObterUsuarioLogado().IdMovidesk);
+
+            Assert.False(controller.ExisteBase("db" + ticket).Result);
+            Assert.Equal("0", Campo("Count(1)", "ProcessoChamado", "Where Chamado = " + ticket));
+        }
+
+        [Fact]
+        public void ComAIntegracaoDesligadaOProcessoNaoEscreveNoMovidesk()
+        {
+            var controller = Sessao.Abrir();
+            var ticket = new Random().Next(100000, 999999);
+            AlimentaObjetos.SetAlteraCampos("DadoEntidade", "Where DadoEntidade_Id = 2294450", "Campo1 = '0'");
+            try
+            {
+                controller.IniciaRestauracao(new Processo { TicketMovidesk = ticket, NomeEmpresa = "Cliente Teste", Base = new Base("") }, Backup("Service.bak"), false, controller.ObterUsuarioLogado().IdMovidesk);
+            }
+            finally
+            {
+                AlimentaObjetos.SetAlteraCampos("DadoEntidade", "Where DadoEntidade_Id = 2294450", "Campo1 = '1'");
+            }
+            var processo = controller.BuscarProcessosUsuario("Administrador", ticket.ToString(), DateTime.Today, null, "Todos").Result.Single();
+            Assert.False(processo.Movidesk);
+
+            processo.Analise = 5108;
+            Controle.EnviaDesenvolvimento(processo, 1);
+
+            Assert.Equal("D", Campo("Status", "ProcessoChamado", "Where ProcessoChamado_id = " + processo.Id));
+            var configuracoes = new ControlaBases.Properties.Settings();
+            Assert.DoesNotContain(processo.Base.Nome, new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(configuracoes.UrlMovidesk + "tickets?token=" + configuracoes.TokenMovidesk + "&id=5108"));
+        }
+
+        [Fact]
         public void RestauracaoGenericaDoSegundoConjuntoRegistraABaseGenerica()
         {
             var controller = Sessao.Abrir();

@@ -99,9 +99,10 @@ namespace DBControl.Application.Services
                     throw new Exception($"Não foi possível obter o status do ticket {idTicket} na movidesk, tente novamente");
                 }
 
-                // The response is read as a single object, and the value returned is the
-                // Justification field rather than the status field.
-                return Task.FromResult(JsonConvert.DeserializeObject<TicketMovidesk>(data.Content).Justification);
+                // The response is read as a single object; the justification is returned, or the
+                // status when the ticket has none.
+                var ticket = JsonConvert.DeserializeObject<TicketMovidesk>(data.Content);
+                return Task.FromResult(ticket.Justification ?? ticket.Status);
             }
             catch (Exception ex)
             {

@@ -327,6 +327,7 @@ namespace ControlaBases.Controllers
                 }
 
                 posicao = 1;
+                var cancelou = false;
                 if (AlimentaObjetos.GetBuscaDinamicaBases("restore headeronly from disk ='" + caminhoBak?.Replace("'", "''") + "'").Rows.Count > 1)
                 {
                     FormEscolheBase formBase = new FormEscolheBase();
@@ -348,9 +349,11 @@ namespace ControlaBases.Controllers
                     formBase.ShowDialog();
 
                     posicao = formBase.posicao;
+                    cancelou = formBase.cancelou;
                     formBase.Dispose();
                 }
-                RestauraBase(caminhoBak, pc.Base.Nome, pc.Id, "C", posicao, pc, null, true, baseServWEB,idMovidesk);
+                if (!cancelou)
+                    RestauraBase(caminhoBak, pc.Base.Nome, pc.Id, "C", posicao, pc, null, true, baseServWEB,idMovidesk);
             }
             catch (Exception ex)
             {

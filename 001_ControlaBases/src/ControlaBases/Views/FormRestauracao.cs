@@ -58,7 +58,10 @@ namespace ControlaBases.Views
             {
                 lbStatus.Text = "Restaurando a base " + Base + ". Aguarde!";
                 EntrarNaFila(usuario);
-                await Task.Run(() => Restaurar());
+                var caminho = AlimentaObjetos.GetBuscaCampo("Campo1", "DadoEntidade", "Where Entidade_id = 2 and Descricao = 'Caminho'").Trim();
+                // The restore runs on a connection of its own: the shared one stays for the UI thread.
+                using (var conexao = (SqlConnection)((ICloneable)Persist.ConnBancos()).Clone())
+                    await Task.Run(() => Restaurar(conexao, caminho));
                 lbStatus.Text = "Gravando a base " + Base + "...";
                 if (origem == "G")
                     GravarBaseGenerica(usuario);
@@ -100,13 +103,13 @@ namespace ControlaBases.Views
         /// Each file of the backup set is moved into the bases folder (DadoEntidade Entidade_id 2,
         /// Caminho), named after the database.
         /// </summary>
-        private void Restaurar()
+        private void Restaurar(SqlConnection conexao, string caminho)
         {
-            var caminho = AlimentaObjetos.GetBuscaCampo("Campo1", "DadoEntidade", "Where Entidade_id = 2 and Descricao = 'Caminho'").Trim();
+            conexao.Open();
             var sql = "Restore Database @banco From Disk = @disco With File = @posicao, Replace";
             var parametros = new List<(string, object)> { ("@banco", Base), ("@disco", caminhoBak), ("@posicao", posicao) };
 
-            using (var arquivos = Consultar(Persist.ConnBancos(), "Restore FileListOnly From Disk = @disco With File = @posicao", ("@disco", caminhoBak), ("@posicao", posicao)))
+            using (var arquivos = Consultar(conexao, "Restore FileListOnly From Disk = @disco With File = @posicao", ("@disco", caminhoBak), ("@posicao", posicao)))
             {
                 for (int i = 0; i < arquivos.Rows.Count; i++)
                 {
@@ -117,7 +120,7 @@ namespace ControlaBases.Views
                 }
             }
 
-            using (var cmd = new SqlCommand(sql, Persist.ConnBancos()))
+            using (var cmd = new SqlCommand(sql, conexao))
             {
                 foreach (var (nome, valor) in parametros)
                     cmd.Parameters.AddWithValue(nome, valor);
@@ -150,9 +153,10 @@ namespace ControlaBases.Views
             {
                 using (var novo = Consultar(Persist.ConnDbControl(),
                     "Insert Into ProcessoChamado (NomeEmpresa, Chamado, Base, Base_id, DataInicio, Analise, Usuario_id, Status, Movidesk) " +
-                    "Values (@empresa, @chamado, @base, @baseId, GetDate(), 0, @usuario, 'A', 1); " +
+                    "Values (@empresa, @chamado, @base, @baseId, GetDate(), 0, @usuario, 'A', @movidesk); " +
                     "Select Max(ProcessoChamado_id) From ProcessoChamado Where Chamado = @chamado And Usuario_id = @usuario",
-                    ("@empresa", pc?.NomeEmpresa ?? ""), ("@chamado", pc?.TicketMovidesk ?? 0), ("@base", Base), ("@baseId", baseId), ("@usuario", usuario.Id)))
+                    ("@empresa", pc?.NomeEmpresa ?? ""), ("@chamado", pc?.TicketMovidesk ?? 0), ("@base", Base), ("@baseId", baseId), ("@usuario", usuario.Id),
+                    ("@movidesk", AlimentaObjetos.GetBuscaCampo("Campo1", "DadoEntidade", "Where Entidade_id = 13 and DadoEntidade_Id = 2294450").Trim() == "1")))
                 {
                     processoChamado_id = Convert.ToInt32(novo.Rows[0][0]);
                 }
