@@ -46,8 +46,10 @@ namespace DBControl.Tests
                 Assert.Contains("Orçamentos", tabelas.Select(n => n.Text));
                 Assert.Contains("Nome (nvarchar(150))", tabelas.Single(n => n.Text == "Clientes").Nodes.Cast<TreeNode>().Select(n => n.Text));
 
-                editor.txtSql.Text = "select CodCliente, Nome from Clientes where Tipo = 'C' order by CodCliente";
+                editor.txtSql.Text = "select CodCliente, Nome\nfrom Clientes where Tipo = 'C' order by CodCliente";
                 Privado.Chamar(editor, "btExecutar_Click");
+                // The colouring after the run leaves nothing selected (F5 runs a selection alone).
+                Assert.Equal(0, editor.txtSql.SelectionLength);
                 var grade = Grades(editor).Single();
                 Assert.Equal("Linhas: 3", grade.lbLinhas.Text);
                 Assert.Equal("Cliente Monitorado S/A", grade.listaResultadoBusca.Rows[0].Cells["Nome"].Value);
@@ -128,6 +130,57 @@ namespace DBControl.Tests
             }
         }
 
+        // The service reset as a session opens it: the database analysis leaves the shared
+        // connection open, a new session starts with it closed.
+        private static FormResetBases AbrirServiceReset()
+        {
+            Persist.connOutraBase.Close();
+            var reset = new FormResetBases(0, Sessao.Abrir());
+            reset.Show();
+            return reset;
+        }
+
+        // Connects the service reset's "Outras Bases" to banco on the stand-in, as a user types it.
+        private static void Conectar(FormResetBases reset, string banco)
+        {
+            var configuracoes = new ControlaBases.Properties.Settings();
+            Privado.Campo<RadioButton>(reset, "rdbOutrasBases").Checked = true;
+            Privado.Campo<TextBox>(reset, "txtIpServidor").Text = configuracoes.Servidor;
+            Privado.Campo<TextBox>(reset, "txtBancoDados").Text = banco;
+            Privado.Campo<TextBox>(reset, "txtUsuario").Text = configuracoes.Usuario;
+            Privado.Campo<TextBox>(reset, "txtSenha").Text = configuracoes.Senha;
+            Privado.Campo<Button>(reset, "btnConectar").PerformClick();
+        }
+
+        [Fact]
+        public void ConexaoDeOutraBaseFicaGravadaComAsDemaisConfiguracoes()
+        {
+            using (new Mensagens())
+            using (var reset = AbrirServiceReset())
+            {
+                Conectar(reset, Banco);
+                Privado.Chamar(reset, "BtnNovaConexao_Click");
+            }
+
+            var gravadas = new ControlaBases.Properties.Settings();
+            Assert.Equal(Banco, gravadas.BancoOutrasBases);
+            Assert.Equal("127.0.0.1", gravadas.Servidor);
+            Assert.Equal("dbcontrol", gravadas.Banco);
+        }
+
+        [Fact]
+        public void BancoQueNaoEDoServiceNaoFicaConectadoNoServiceReset()
+        {
+            using (var mensagens = new Mensagens())
+            using (var reset = AbrirServiceReset())
+            {
+                Conectar(reset, "Oraculo");
+                Assert.Equal(ConnectionState.Closed, Persist.connOutraBase.State);
+                Conectar(reset, "Oraculo");
+                Assert.Equal(new[] { "DB Control - Atenção", "DB Control - Atenção" }, mensagens.Legendas);
+            }
+        }
+
         [Fact]
         public void ServiceResetTrocaOsEmailsEAsPastasDaBase()
         {
@@ -141,13 +194,12 @@ namespace DBControl.Tests
             }
             AlimentaObjetos.SetInsereRegistro("Bases", "Base, DataRestauracao, Generica, Ativa", "'" + banco + "', GetDate(), 1, 1");
             var baseId = Convert.ToInt32(AlimentaObjetos.GetBuscaCampo("Base_id", "Bases", "Where Base = '" + banco + "'"));
-            FormResetBases reset = null;
             try
             {
                 string email;
                 string[] pastas;
                 using (var mensagens = new Mensagens())
-                using (reset = new FormResetBases(baseId, controller))
+                using (var reset = new FormResetBases(baseId, controller))
                 {
                     reset.Show();
                     Assert.Equal(banco, Privado.Campo<ListBox>(reset, "listBases").Text);
@@ -176,11 +228,6 @@ namespace DBControl.Tests
             {
                 new SqlCommand("Use master", Persist.ConnBancos()).ExecuteNonQuery();
                 Controle.RemoveBaseGenerica(banco);
-                // The test host's config has no userSettings, so Mono saves every setting the form
-                // did not change as empty, the control database's connection included: back to
-                // the defaults.
-                var configuracoes = reset == null ? null : Privado.Campo<object>(reset, "propriedades");
-                configuracoes?.GetType().GetMethod("Reset").Invoke(configuracoes, null);
             }
         }
     }

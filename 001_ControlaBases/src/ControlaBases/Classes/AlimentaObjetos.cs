@@ -537,11 +537,12 @@ namespace ControlaBases.Classes
                 {
                     m_rtb.Select(posicao, texto.Length);
                     m_rtb.SelectionColor = cor;
-                    m_rtb.SelectedText = texto;
+                    if (m_rtb.SelectedText != texto)
+                        m_rtb.SelectedText = texto;
                     inicio = posicao + texto.Length;
                 }
             }
-            m_rtb.SelectionStart = posicaoCursor;
+            m_rtb.Select(posicaoCursor, 0);
             m_rtb.SelectionColor = System.Drawing.Color.Black;
 
         }

@@ -321,7 +321,7 @@ namespace ControlaBases.Views
         private void BtnGravaDiasExclusaoGenericas_Click(object sender, EventArgs e)
         {
             AlimentaObjetos.SetAlteraCampos("DadoEntidade", "Where Entidade_id = 12 and DadoEntidade_Id = 2266076", ("Campo1 = '" + nudDiasExclusaoGenericasSemProcessos.Value.ToString() + "'"));
-            Alert.Informacao($"Prazo para avaliar ARs alterado para {nudDiasExclusaoGenericasSemProcessos.Value} dias!");
+            Alert.Informacao($"Prazo para excluir bases genéricas sem processos alterado para {nudDiasExclusaoGenericasSemProcessos.Value} dias!");
         }
 
         private void BtnGravaMovidesk_Click(object sender, EventArgs e)

@@ -243,7 +243,7 @@ namespace ControlaBases.Views
                                     // with no gaps. With an area 537 high and num 2, each grid
                                     // gets 268 and the second starts at 268.
                                     int num3 = this.gbAreaResultado.Size.Height / num * (k - num2);
-                                    using (DataTable getBuscaDinamicaBancos = FormEventosSql.getBuscaDinamicaBancos(array[k].Replace("\n", ""), this.nomeBanco))
+                                    using (DataTable getBuscaDinamicaBancos = FormEventosSql.getBuscaDinamicaBancos(array[k].Replace("\n", " "), this.nomeBanco))
                                     {
                                         FormResultadoSql formResultadoSql = new FormResultadoSql();
                                         formResultadoSql.listaResultadoBusca.DataSource = getBuscaDinamicaBancos;

@@ -299,6 +299,7 @@ namespace ControlaBases.Views
                     }
                     else
                     {
+                        Persist.connOutraBase.Close();
                         Alert.Atencao("Informe um Banco de Dados do Service Desktop!");
                         txtBancoDados.Focus();
                         return;

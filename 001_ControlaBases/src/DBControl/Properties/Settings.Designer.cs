@@ -4,12 +4,17 @@ namespace ControlaBases.Properties {
     internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
 
         public Settings() {
+            this.SettingsSaving += this.SettingsSavingEventHandler;
         }
 
         private void SettingChangingEventHandler(object sender, global::System.Configuration.SettingChangingEventArgs e) {
         }
 
         private void SettingsSavingEventHandler(object sender, global::System.ComponentModel.CancelEventArgs e) {
+            // Mono writes a setting still at its default value as empty: each value is set again,
+            // so the user's file keeps them all.
+            foreach (global::System.Configuration.SettingsPropertyValue valor in this.PropertyValues)
+                valor.PropertyValue = valor.PropertyValue;
         }
     
 
