@@ -1,5 +1,5 @@
 // Stand-in for the Movidesk web service, written for this project: the OData-style query options
-// the program sends ($select, $filter, $expand with nested options, $orderby, $top, $skip).
+// the program sends ($select, $filter, $expand with nested options, $orderby).
 // Text compares ignore case (like a SQL Server default collation); dates compare as dates.
 using System.Globalization;
 using System.Text;
@@ -14,10 +14,9 @@ sealed class Opts
     public Dictionary<string, Opts> Expand = new(StringComparer.OrdinalIgnoreCase);
     public Func<Env, object> Filter;
     public List<(string[] Path, bool Desc)> OrderBy;
-    public int? Top, Skip;
 }
 
-// Evaluation scope: the item being filtered plus the any()/all() variables in force.
+// Evaluation scope: the item being filtered plus the any() variables in force.
 sealed record Env(JsonNode It, string Var = null, JsonNode Val = null, Env Up = null);
 
 static class OData
@@ -46,8 +45,6 @@ static class OData
         if (get("$orderby") is { } ob)
             o.OrderBy = SplitTop(ob, ',').Select(x => x.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries)).Where(w => w.Length > 0)
                 .Select(w => (w[0].Split('/'), w.Length > 1 && w[1].Equals("desc", StringComparison.OrdinalIgnoreCase))).ToList();
-        if (get("$top") is { } t) o.Top = int.Parse(t.Trim());
-        if (get("$skip") is { } s) o.Skip = int.Parse(s.Trim());
         return o;
     }
 
@@ -111,8 +108,6 @@ static class OData
                 }
                 return 0;
             }));
-        if (o.Skip != null) q = q.Skip(o.Skip.Value);
-        if (o.Top != null) q = q.Take(o.Top.Value);
         return new JsonArray(q.Select(n => (JsonNode)Shape(n, o)).ToArray());
     }
 
@@ -236,13 +231,7 @@ sealed class FilterParser
             {
                 int st = i;
                 while (i < s.Length && (char.IsLetterOrDigit(s[i]) || s[i] == '_' || s[i] == '$')) i++;
-                var w = s[st..i];
-                if (i < s.Length && s[i] == '\'' && w.ToLowerInvariant() is "datetime" or "datetimeoffset" or "guid")
-                {
-                    var q = Quoted(s, ref i);
-                    t.Add(w.Equals("guid", StringComparison.OrdinalIgnoreCase) ? ('s', q) : Literal(q));
-                }
-                else t.Add(('i', w));
+                t.Add(('i', s[st..i]));
             }
             else throw new FormatException($"Unexpected character '{c}' in $filter at position {i}.");
         }
@@ -310,15 +299,15 @@ sealed class FilterParser
         return l;
     }
 
-    static readonly string[] Ops = ["eq", "ne", "gt", "ge", "lt", "le"];
+    static readonly string[] Ops = ["eq", "ne", "ge", "le"];
 
     Func<Env, object> Comparison()
     {
-        var l = Unary();
+        var l = Primary();
         foreach (var op in Ops)
             if (Kw(op))
             {
-                var r = Unary();
+                var r = Primary();
                 return e =>
                 {
                     object a = l(e), b = r(e);
@@ -328,16 +317,10 @@ sealed class FilterParser
                         return op == "eq" ? eq : !eq;
                     }
                     if (a == null || b == null || OData.Compare(a, b) is not int c) return false;
-                    return op switch { "gt" => c > 0, "ge" => c >= 0, "lt" => c < 0, _ => c <= 0 };
+                    return op == "ge" ? c >= 0 : c <= 0;
                 };
             }
         return l;
-    }
-
-    Func<Env, object> Unary()
-    {
-        if (Kw("not")) { var x = Unary(); return e => x(e) is not true; }
-        return Primary();
     }
 
     Func<Env, object> Primary()
@@ -356,9 +339,8 @@ sealed class FilterParser
         while (Sym("/"))
         {
             var seg = Ident();
-            if ((seg.Equals("any", StringComparison.OrdinalIgnoreCase) || seg.Equals("all", StringComparison.OrdinalIgnoreCase)) && Sym("("))
+            if (seg.Equals("any", StringComparison.OrdinalIgnoreCase) && Sym("("))
             {
-                bool any = seg.Equals("any", StringComparison.OrdinalIgnoreCase);
                 var coll = segs.ToArray();
                 if (Sym(")")) return e => OData.Resolve(coll, e) is JsonArray a && a.Count > 0;
                 var v = Ident();
@@ -367,9 +349,7 @@ sealed class FilterParser
                 Expect(")");
                 return e =>
                 {
-                    if (OData.Resolve(coll, e) is not JsonArray a) return !any;
-                    bool Test(JsonNode x) => body(new Env(e.It, v, x, e)) is true;
-                    return any ? a.Any(Test) : a.All(Test);
+                    return OData.Resolve(coll, e) is JsonArray a && a.Any(x => body(new Env(e.It, v, x, e)) is true);
                 };
             }
             segs.Add(seg);
@@ -378,38 +358,18 @@ sealed class FilterParser
         return e => OData.Resolve(path, e);
     }
 
+    // contains(text, part), the only function the program sends.
     Func<Env, object> Function(string name)
     {
-        var args = new List<Func<Env, object>>();
-        if (!Sym(")"))
-        {
-            do args.Add(Or()); while (Sym(","));
-            Expect(")");
-        }
-        string fn = name.ToLowerInvariant();
-        int want = fn is "tolower" or "toupper" or "trim" or "length" ? 1 : 2;
-        if (!(fn is "contains" or "substringof" or "startswith" or "endswith" or "indexof") && want == 2)
-            throw new FormatException($"Unknown function '{name}' in $filter.");
-        if (args.Count != want) throw new FormatException($"Function '{name}' takes {want} argument(s).");
-        var ci = CultureInfo.InvariantCulture.CompareInfo;
-        const CompareOptions ic = CompareOptions.IgnoreCase;
+        if (!name.Equals("contains", StringComparison.OrdinalIgnoreCase)) throw new FormatException($"Unknown function '{name}' in $filter.");
+        var texto = Or();
+        Expect(",");
+        var parte = Or();
+        Expect(")");
         return e =>
         {
-            var a = OData.AsText(args[0](e));
-            var b = want == 2 ? OData.AsText(args[1](e)) : null;
-            if (a == null || (want == 2 && b == null)) return fn is "contains" or "substringof" or "startswith" or "endswith" ? false : null;
-            return fn switch
-            {
-                "contains" => ci.IndexOf(a, b, ic) >= 0,
-                "substringof" => ci.IndexOf(b, a, ic) >= 0,
-                "startswith" => ci.IsPrefix(a, b, ic),
-                "endswith" => ci.IsSuffix(a, b, ic),
-                "indexof" => (decimal)ci.IndexOf(a, b, ic),
-                "tolower" => a.ToLowerInvariant(),
-                "toupper" => a.ToUpperInvariant(),
-                "trim" => a.Trim(),
-                _ => (object)(decimal)a.Length
-            };
+            string a = OData.AsText(texto(e)), b = OData.AsText(parte(e));
+            return a != null && b != null && CultureInfo.InvariantCulture.CompareInfo.IndexOf(a, b, CompareOptions.IgnoreCase) >= 0;
         };
     }
 }

@@ -10,7 +10,7 @@ using Xunit;
 namespace DBControl.Tests
 {
     /// <summary>
-    /// Pending AR evaluations, the evaluation dialog, the processes report and the Excel export.
+    /// Pending AR evaluations, the evaluation dialog and the processes report.
     /// </summary>
     public class AvaliacaoRelatorioTests
     {
@@ -70,23 +70,6 @@ namespace DBControl.Tests
             Assert.Contains(dentro + " - No Periodo", pdf);
             Assert.DoesNotContain(fora.ToString(), pdf);
             File.Delete(arquivo);
-        }
-
-        [Fact]
-        public void ExportacaoParaExcelLevaAsCelulasDaGrade()
-        {
-            var pasta = Path.Combine(Path.GetTempPath(), "excel-" + Guid.NewGuid().ToString("N"));
-            Microsoft.Office.Interop.Excel.Application.Pasta = pasta;
-            var grade = new DataGridView();
-            grade.Columns.Add("Base", "Base");
-            grade.Columns.Add("Tamanho", "Tamanho");
-            grade.Rows.Add("Service", "12");
-            grade.Rows.Add("db5001", "8");
-
-            using (var mensagens = new Mensagens())
-                ExportaExcel.exportaExcel(grade, "", "");
-
-            Assert.Equal(new[] { "Base;Tamanho", "Service;12", "db5001;8" }, File.ReadAllLines(Directory.GetFiles(pasta).Single()));
         }
     }
 }

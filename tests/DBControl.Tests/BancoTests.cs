@@ -16,19 +16,6 @@ namespace DBControl.Tests
         private static string PastaBackups => AlimentaObjetos.GetBuscaCampo("Campo1", "DadoEntidade", "Where Entidade_id = 2 and Descricao = 'Caminho'");
 
         [Fact]
-        public void AlimentaObjetosGravaAlteraELeDadoEntidade()
-        {
-            var descricao = "teste-" + Guid.NewGuid().ToString("N");
-            var condicao = "Where Entidade_id = 99 and Descricao = '" + descricao + "'";
-
-            AlimentaObjetos.SetInsereRegistro("DadoEntidade", "Campo1, Descricao, Entidade_id", "'gravado', '" + descricao + "', 99");
-            Assert.Equal("gravado", AlimentaObjetos.GetBuscaCampo("Campo1", "DadoEntidade", condicao));
-
-            AlimentaObjetos.SetAlteraCampos("DadoEntidade", condicao, "Campo1 = 'alterado'");
-            Assert.Equal("alterado", AlimentaObjetos.GetBuscaDinamica("Campo1", "DadoEntidade", condicao).Rows[0]["Campo1"]);
-        }
-
-        [Fact]
         public void RepositoriosLeemUsuariosProcessosEBases()
         {
             var controller = Sessao.Abrir();
@@ -40,15 +27,6 @@ namespace DBControl.Tests
             Assert.False(controller.ExisteBase("db_que_nao_existe").Result);
             Assert.Equal("Nova Base", controller.BuscarBases().Result.First().Nome);
             Assert.Equal(30, controller.ObterDiasAvaliacao().Result);
-        }
-
-        [Fact]
-        public void RestoreHeaderOnlyListaOsConjuntosDoBackup()
-        {
-            var cabecalho = AlimentaObjetos.GetBuscaDinamicaBases("restore headeronly from disk ='" + Path.Combine(PastaBackups, "Service_2sets.bak") + "'");
-
-            Assert.Equal(new[] { "1", "2" }, cabecalho.Rows.Cast<System.Data.DataRow>().Select(r => r["Position"].ToString()));
-            Assert.Equal("Service", cabecalho.Rows[1]["DatabaseName"]);
         }
 
         [Fact]

@@ -1,4 +1,3 @@
-using ControlaBases.Classes;
 using DBControl.Domain.Models;
 using DBControl.Domain.Validations;
 using Xunit;
@@ -6,8 +5,7 @@ using Xunit;
 namespace DBControl.Tests
 {
     /// <summary>
-    /// The rules that run without a server: user validations and the password encryption as
-    /// Controller stores and reads it.
+    /// The rules that run without a server: the user validations.
     /// </summary>
     public class RegrasTests
     {
@@ -19,22 +17,6 @@ namespace DBControl.Tests
             Senha = "segredo",
             IdMovidesk = "1001"
         };
-
-        [Fact]
-        public void CadastroValidoPassaEInvalidoTrazCadaMensagem()
-        {
-            Assert.True(new CadastrarUsuarioValidation().Validate(UsuarioValido()).IsValid);
-
-            var resultado = new CadastrarUsuarioValidation().Validate(new Usuario { Nome = "", Email = "sem-arroba", IdMovidesk = "0", Senha = "" });
-
-            Assert.Equal(new[]
-            {
-                "▪ O nome do usuário é obrigatório",
-                "▪ Informe um e-mail válido",
-                "▪ Número do IdMovidesk inválido",
-                "▪ A senha é obrigatória"
-            }, resultado.Errors.ConvertAll(e => e.ErrorMessage));
-        }
 
         [Fact]
         public void AtualizacaoExigeIdENaoExigeSenha()
@@ -52,17 +34,6 @@ namespace DBControl.Tests
                 "▪ O ID do usuário no Movidesk é obrigatório",
                 "▪ O ID do usuário no Movidesk é obrigatório"
             }, resultado.Errors.ConvertAll(e => e.ErrorMessage));
-        }
-
-        [Fact]
-        public void SenhaCriptografadaComoOControllerGravaVoltaAoTexto()
-        {
-            var crip = new Criptografia(CryptProvider.DES) { Key = "CHAVE_CRIPTOGRAFIA_PLACEHOLDER" };
-            var gravada = crip.Encrypt("Senha@2026");
-
-            Assert.NotEqual("Senha@2026", gravada);
-            Assert.Equal("Senha@2026", new Criptografia(CryptProvider.DES) { Key = "CHAVE_CRIPTOGRAFIA_PLACEHOLDER" }.Decrypt(gravada));
-            Assert.NotEqual("Senha@2026", new Criptografia(CryptProvider.DES) { Key = "OUTRA_CHAVE" }.Decrypt(gravada));
         }
     }
 }

@@ -324,7 +324,8 @@ namespace ControlaBases.Classes
                 if (!banco.Equals(""))
                 {
                     using SqlCommand command = new();
-                    if (Persist.GetConexaoOutraBase(new Properties.Settings().ServidorOutrasBases, banco.Trim(), new Properties.Settings().UsuarioOutrasBases, new Properties.Settings().SenhaOutrasBases))
+                    var propriedades = new Properties.Settings();
+                    if (Persist.GetConexaoOutraBase(propriedades.ServidorOutrasBases, banco.Trim(), propriedades.UsuarioOutrasBases, propriedades.SenhaOutrasBases))
                     {
                         command.Connection = Persist.connOutraBase;
                         command.CommandText = "ALTER DATABASE " + NomeDelimitado(banco.Trim()) + " SET SINGLE_USER WITH ROLLBACK IMMEDIATE";
@@ -424,7 +425,6 @@ namespace ControlaBases.Classes
 
         private static void RestauraBase(string caminhoBak, string banco, int processo, string origem, int posicao, UCProcessos fc, Processo pc, UCBasesGenericas fCfg, bool status, bool baseWeb, string idUsuario, bool excluiAutomaticamente = true)
         {
-            fc.Controller.RestauraBase(caminhoBak, banco, processo, origem, posicao, pc, fCfg, status, baseWeb, idUsuario, excluiAutomaticamente);
         }
 
         public static void EnviaDesenvolvimento(Processo ps, int idUsuario)

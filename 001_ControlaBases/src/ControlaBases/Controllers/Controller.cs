@@ -406,7 +406,7 @@ namespace ControlaBases.Controllers
             }
         }
         
-        internal void RestauraBase(string caminhoBak, string banco, int processo, string origem, int posicao, Processo pc, UCBasesGenericas fCfg,bool status,bool baseWeb,string idUsuario,bool excluiAutomaticamente = true)
+        private void RestauraBase(string caminhoBak, string banco, int processo, string origem, int posicao, Processo pc, UCBasesGenericas fCfg,bool status,bool baseWeb,string idUsuario,bool excluiAutomaticamente = true)
         {
             try
             {

@@ -22,8 +22,6 @@ namespace ControlaBases.Views
 
         private Usuario _usuario => _controller.ObterUsuarioLogado();
 
-        internal Controller Controller => _controller;
-
         public UCProcessos(Controller controller)
         {
             InitializeComponent();
