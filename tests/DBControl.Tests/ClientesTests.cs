@@ -109,7 +109,7 @@ namespace DBControl.Tests
         }
 
         [Fact]
-        public void AnaliseDaBaseListaAsVerificacoes()
+        public void AnaliseDaBaseListaAsVerificacoesEOServiceResetConectaDepois()
         {
             using (var mensagens = new Mensagens())
             using (var analise = new FormAnaliseBase { bancoSelecionado = Banco })
@@ -128,13 +128,31 @@ namespace DBControl.Tests
                 Assert.Contains("0000|0000|SIM|Há 2 Usuários com Permissão para Alterar Usuários", linhas);
                 Assert.Equal(linhas.Count, Privado.Campo<DataTable>(analise, "tbResultados").Rows.Count);
             }
+
+            // The analysis leaves the shared connection open, and so does a finished reset: the
+            // next service reset starts closed, refuses Executar and connects.
+            using (var mensagens = new Mensagens())
+            {
+                using (var reset = AbrirServiceReset())
+                {
+                    Conectar(reset, Banco);
+                    Assert.Equal("Conexão Sql Server (Aberta):", Privado.Campo<Label>(reset, "lblConexaoOutraBase").Text);
+                }
+                using (var reset = AbrirServiceReset())
+                {
+                    mensagens.Legendas.Clear();
+                    Assert.Equal(ConnectionState.Closed, Persist.connOutraBase.State);
+                    Privado.Campo<RadioButton>(reset, "rdbOutrasBases").Checked = true;
+                    Privado.Chamar(reset, "BtnExecutar_Click");
+                    Conectar(reset, Banco);
+                    Assert.Equal(new[] { "DB Control - Atenção", "DB Control - Aviso" }, mensagens.Legendas);
+                }
+            }
         }
 
-        // The service reset as a session opens it: the database analysis leaves the shared
-        // connection open, a new session starts with it closed.
+        // The service reset as the main window opens it.
         private static FormResetBases AbrirServiceReset()
         {
-            Persist.connOutraBase.Close();
             var reset = new FormResetBases(0, Sessao.Abrir());
             reset.Show();
             return reset;
@@ -174,6 +192,8 @@ namespace DBControl.Tests
             using (var mensagens = new Mensagens())
             using (var reset = AbrirServiceReset())
             {
+                // The first opening in a run may tell of the folders it created.
+                mensagens.Legendas.Clear();
                 Conectar(reset, "Oraculo");
                 Assert.Equal(ConnectionState.Closed, Persist.connOutraBase.State);
                 Conectar(reset, "Oraculo");

@@ -216,6 +216,7 @@ namespace ControlaBases.Classes
         scsb.UserID = usuario;
         scsb.Password = senha;
         scsb.PersistSecurityInfo = true;
+        connOutraBase.Close();
         connOutraBase.ConnectionString = scsb.ToString();
         connOutraBase.Open();
         return true;

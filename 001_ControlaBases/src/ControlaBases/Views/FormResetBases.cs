@@ -44,6 +44,7 @@ namespace ControlaBases.Views
             // enables the list panel; the designer leaves it unchecked, so this is a real change.
             pnlBasesDBControl.Enabled = false;
             pnlOutrasBases.Enabled = false;
+            Persist.connOutraBase.Close();
             rdbBasesDbControl.Checked = true;
             btnNovaConexao.Enabled = false;
 
