@@ -1,7 +1,6 @@
 using ControlaBases.Classes;
 using System;
 using System.Data.SqlClient;
-using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -13,8 +12,6 @@ namespace DBControl.Tests
     /// </summary>
     public class BancoTests
     {
-        private static string PastaBackups => AlimentaObjetos.GetBuscaCampo("Campo1", "DadoEntidade", "Where Entidade_id = 2 and Descricao = 'Caminho'");
-
         [Fact]
         public void RepositoriosLeemUsuariosProcessosEBases()
         {
@@ -33,7 +30,7 @@ namespace DBControl.Tests
         public void RemocaoDeBaseGenericaQueFalhaDesfazATransacao()
         {
             var banco = "dbfalha_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            AlimentaObjetos.GetBuscaDinamicaBases("restore database [" + banco + "] from disk = '" + Path.Combine(PastaBackups, "Service.bak") + "'");
+            Sessao.RestaurarService(banco);
             AlimentaObjetos.SetInsereRegistro("DadoEntidade", "Entidade_id, Descricao, Campo1, Campo2, Codigo", "7, '" + banco + "', '01/12/2026', '1', 1");
             // The master connection is left inside the base, as FormResetBases leaves it, so the
             // drop fails.

@@ -1,7 +1,6 @@
 using ControlaBases.Classes;
 using ControlaBases.Views;
 using System;
-using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -16,8 +15,7 @@ namespace DBControl.Tests
         public void TelaFiltraAlteraOStatusERemoveABaseGenerica()
         {
             var banco = "GTELA_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            var pasta = AlimentaObjetos.GetBuscaCampo("Campo1", "DadoEntidade", "Where Entidade_id = 2 and Descricao = 'Caminho'");
-            AlimentaObjetos.GetBuscaDinamicaBases("restore database [" + banco + "] from disk = '" + Path.Combine(pasta, "Service.bak") + "'");
+            Sessao.RestaurarService(banco);
             AlimentaObjetos.SetInsereRegistro("DadoEntidade", "Entidade_id, Descricao, Campo1, Campo2, Codigo", "7, '" + banco + "', '" + DateTime.Today.ToString("dd/MM/yyyy") + "', '1', 1");
             AlimentaObjetos.SetInsereRegistro("Bases", "Base, Generica, Ativa", "'" + banco + "', 1, 1");
             var condicao = "Where Entidade_id = 7 and Descricao = '" + banco + "'";

@@ -3,7 +3,6 @@ using ControlaBases.Views;
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -206,12 +205,7 @@ namespace DBControl.Tests
         {
             var controller = Sessao.Abrir();
             var banco = "reset_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            var pastaBackups = AlimentaObjetos.GetBuscaCampo("Campo1", "DadoEntidade", "Where Entidade_id = 2 and Descricao = 'Caminho'");
-            using (var cmd = new SqlCommand("Restore Database [" + banco + "] From Disk = @arquivo", Persist.ConnBancos()))
-            {
-                cmd.Parameters.AddWithValue("@arquivo", Path.Combine(pastaBackups, "Service.bak"));
-                cmd.ExecuteNonQuery();
-            }
+            Sessao.RestaurarService(banco);
             AlimentaObjetos.SetInsereRegistro("Bases", "Base, DataRestauracao, Generica, Ativa", "'" + banco + "', GetDate(), 1, 1");
             var baseId = Convert.ToInt32(AlimentaObjetos.GetBuscaCampo("Base_id", "Bases", "Where Base = '" + banco + "'"));
             try

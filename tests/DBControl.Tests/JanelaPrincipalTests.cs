@@ -4,7 +4,6 @@ using ControlaBases.Views;
 using System;
 using System.Data.SqlClient;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -140,7 +139,7 @@ namespace DBControl.Tests
         public void RemocaoDosLogsDeixaABaseDoProcessoAbertoEmRecuperacaoCompleta()
         {
             var banco = "dblog_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            AlimentaObjetos.GetBuscaDinamicaBases("restore database [" + banco + "] from disk = '" + Path.Combine(Campo("Where Entidade_id = 2 and Descricao = 'Caminho'"), "Service.bak") + "'");
+            Sessao.RestaurarService(banco);
             AlimentaObjetos.GetBuscaDinamicaBases("alter database [" + banco + "] set recovery simple");
             AlimentaObjetos.SetInsereRegistro("ProcessoChamado", "NomeEmpresa, Chamado, Base, Status", "'Cliente Teste', 1, '" + banco + "', 'A'");
             try

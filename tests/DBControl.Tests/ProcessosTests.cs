@@ -2,7 +2,6 @@ using ControlaBases.Classes;
 using ControlaBases.Views;
 using DBControl.Domain.Models;
 using System;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Windows.Forms;
@@ -18,8 +17,7 @@ namespace DBControl.Tests
         private static Processo NovoProcesso(string banco)
         {
             var ticket = new Random().Next(100000, 999999);
-            var pasta = AlimentaObjetos.GetBuscaCampo("Campo1", "DadoEntidade", "Where Entidade_id = 2 and Descricao = 'Caminho'");
-            AlimentaObjetos.GetBuscaDinamicaBases("restore database [" + banco + "] from disk = '" + Path.Combine(pasta, "Service.bak") + "'");
+            Sessao.RestaurarService(banco);
             AlimentaObjetos.SetInsereRegistro("Bases", "Base, Generica, Ativa", "'" + banco + "', 0, 1");
             AlimentaObjetos.SetInsereRegistro("ProcessoChamado", "NomeEmpresa, Chamado, Base, Base_id, DataInicio, Usuario_id, Status, Movidesk", "'Cliente', " + ticket + ", '" + banco + "', (Select Max(Base_id) From Bases Where Base = '" + banco + "'), GetDate(), 1, 'A', 1");
             AlimentaObjetos.SetInsereRegistro("BaseMovimento", "DataRestauracao, processoChamado_id, base", "GetDate(), 0, '" + banco + "'");

@@ -2,7 +2,6 @@ using ControlaBases.Classes;
 using ControlaBases.Views;
 using DBControl.Domain.Models;
 using System;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -16,8 +15,6 @@ namespace DBControl.Tests
     /// </summary>
     public class RestauracaoTests
     {
-        private static string Backup(string arquivo) => Path.Combine(AlimentaObjetos.GetBuscaCampo("Campo1", "DadoEntidade", "Where Entidade_id = 2 and Descricao = 'Caminho'"), arquivo);
-
         private static string Campo(string campo, string tabela, string condicao) => AlimentaObjetos.GetBuscaCampo(campo, tabela, condicao);
 
         public RestauracaoTests()
@@ -33,7 +30,7 @@ namespace DBControl.Tests
             var ticket = new Random().Next(100000, 999999);
             var pc = new Processo { TicketMovidesk = ticket, NomeEmpresa = "Cliente Teste", Base = new Base(""), Status = "A", Movidesk = true };
 
-            controller.IniciaRestauracao(pc, Backup("Service.bak"), false, controller.ObterUsuarioLogado().IdMovidesk);
+            controller.IniciaRestauracao(pc, Sessao.Backup("Service.bak"), false, controller.ObterUsuarioLogado().IdMovidesk);
 
             Assert.Equal("db" + ticket, pc.Base.Nome);
             Assert.True(controller.ExisteBase(pc.Base.Nome).Result);
@@ -51,7 +48,7 @@ namespace DBControl.Tests
             var pc = new Processo { TicketMovidesk = ticket, NomeEmpresa = "Cliente Teste", Base = new Base(""), Status = "A" };
 
             using (Privado.Quando<FormEscolheBase>(form => true, form => Privado.Campo<Button>(form, "btnCancelar").PerformClick()))
-                controller.IniciaRestauracao(pc, Backup("Service_2sets.bak"), false, controller.ObterUsuarioLogado().IdMovidesk);
+                controller.IniciaRestauracao(pc, Sessao.Backup("Service_2sets.bak"), false, controller.ObterUsuarioLogado().IdMovidesk);
 
             Assert.False(controller.ExisteBase("db" + ticket).Result);
             Assert.Equal("0", Campo("Count(1)", "ProcessoChamado", "Where Chamado = " + ticket));
@@ -65,7 +62,7 @@ namespace DBControl.Tests
             AlimentaObjetos.SetAlteraCampos("DadoEntidade", "Where DadoEntidade_Id = 2294450", "Campo1 = '0'");
             try
             {
-                controller.IniciaRestauracao(new Processo { TicketMovidesk = ticket, NomeEmpresa = "Cliente Teste", Base = new Base("") }, Backup("Service.bak"), false, controller.ObterUsuarioLogado().IdMovidesk);
+                controller.IniciaRestauracao(new Processo { TicketMovidesk = ticket, NomeEmpresa = "Cliente Teste", Base = new Base("") }, Sessao.Backup("Service.bak"), false, controller.ObterUsuarioLogado().IdMovidesk);
             }
             finally
             {
@@ -92,7 +89,7 @@ namespace DBControl.Tests
                 form.listaBases.Items[1].Selected = true;
                 ((IButtonControl)form.AcceptButton).PerformClick();
             }))
-                controller.IniciaRestacaoGenerica(Backup("Service_2sets.bak"), banco, null, true, false, false);
+                controller.IniciaRestacaoGenerica(Sessao.Backup("Service_2sets.bak"), banco, null, true, false, false);
 
             Assert.Equal(DateTime.Today.ToString("dd/MM/yyyy"), Campo("Campo1", "DadoEntidade", "Where Entidade_id = 7 and Descricao = '" + banco + "'"));
             Assert.Equal("1", Campo("Campo2", "DadoEntidade", "Where Entidade_id = 7 and Descricao = '" + banco + "'"));
@@ -110,7 +107,7 @@ namespace DBControl.Tests
             new System.Data.SqlClient.SqlCommand("Use [Service]", Persist.ConnBancos()).ExecuteNonQuery();
             try
             {
-                Assert.ThrowsAny<Exception>(() => controller.IniciaRestacaoGenerica(Backup("Service.bak"), "Service", null, true, false));
+                Assert.ThrowsAny<Exception>(() => controller.IniciaRestacaoGenerica(Sessao.Backup("Service.bak"), "Service", null, true, false));
             }
             finally
             {

@@ -1,6 +1,8 @@
+using ControlaBases.Classes;
 using ControlaBases.Controllers;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using ControlaBases.Views;
@@ -30,6 +32,14 @@ namespace DBControl.Tests
         {
             return _administrador = _administrador ?? Abrir(EmailAdmin, SenhaAdmin);
         }
+
+        /// <summary>A file of the backup folder that the restores read (DadoEntidade 2, 'Caminho').</summary>
+        public static string Backup(string arquivo) =>
+            Path.Combine(AlimentaObjetos.GetBuscaCampo("Campo1", "DadoEntidade", "Where Entidade_id = 2 and Descricao = 'Caminho'"), arquivo);
+
+        /// <summary>Restores the sample database's backup (Service.bak) as banco, on the master connection.</summary>
+        public static void RestaurarService(string banco) =>
+            AlimentaObjetos.GetBuscaDinamicaBases("restore database [" + banco + "] from disk = '" + Backup("Service.bak") + "'");
 
         public static Controller Abrir(string email, string senha)
         {
