@@ -47,11 +47,19 @@ namespace DBControl.Tests
 
                 editor.txtSql.Text = "select CodCliente, Nome\nfrom Clientes where Tipo = 'C' order by CodCliente";
                 Privado.Chamar(editor, "btExecutar_Click");
-                // The colouring after the run leaves nothing selected (F5 runs a selection alone).
+                // The colouring after the run leaves nothing selected (F5 runs a selection alone)
+                // and the text as typed.
                 Assert.Equal(0, editor.txtSql.SelectionLength);
+                Assert.Equal("select CodCliente, Nome\nfrom Clientes where Tipo = 'C' order by CodCliente", editor.txtSql.Text);
                 var grade = Grades(editor).Single();
                 Assert.Equal("Linhas: 3", grade.lbLinhas.Text);
                 Assert.Equal("Cliente Monitorado S/A", grade.listaResultadoBusca.Rows[0].Cells["Nome"].Value);
+
+                // A line break after the last ';' is no query.
+                editor.txtSql.Text = "select Nome from Clientes;\n";
+                Privado.Chamar(editor, "btExecutar_Click");
+                Assert.Single(Grades(editor));
+                Assert.Equal("", Mensagem(editor));
 
                 editor.txtSql.Text = "update Clientes set Nome = Nome where Tipo = 'V'";
                 Privado.Chamar(editor, "btExecutar_Click");

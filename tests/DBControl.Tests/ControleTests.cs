@@ -17,5 +17,19 @@ namespace DBControl.Tests
             Assert.Equal("Fechado", Controle.StatusProcessoDbControlDetalhado("F"));
             Assert.Equal("", Controle.StatusProcessoDbControlDetalhado("Z"));
         }
+
+        [Fact]
+        public void VersaoMinimaComparaCadaParteDaVersao()
+        {
+            var atual = typeof(Controle).Assembly.GetName().Version;
+            try
+            {
+                Controle.SetVersaoMinimaObrigatoria("0." + (atual.Major * 1000 + 99) + ".0.0");
+                Assert.True(Controle.EstaNaVersaoMinimaObrigatoria());
+                Controle.SetVersaoMinimaObrigatoria(atual.Major + "." + atual.Minor + "." + (atual.Build + 10) + ".0");
+                Assert.False(Controle.EstaNaVersaoMinimaObrigatoria());
+            }
+            finally { Controle.SetVersaoMinimaObrigatoria("0.0.0.0"); }
+        }
     }
 }

@@ -5,7 +5,7 @@ using Xunit;
 namespace DBControl.Tests
 {
     /// <summary>
-    /// MovideskService against the Movidesk stand-in (stubs/Movidesk), at the
+    /// MovideskService and MovideskTicket against the Movidesk stand-in (stubs/Movidesk), at the
     /// address and token of the program's settings.
     /// </summary>
     public class MovideskTests
@@ -19,6 +19,19 @@ namespace DBControl.Tests
             Assert.Equal("Aguardando cliente", _servico.BuscarStatusTicket(5002).Result);
             Assert.Equal("Em atendimento", _servico.BuscarStatusTicket(5001).Result);
             Assert.ThrowsAny<Exception>(() => _servico.BuscarStatusTicket(999999).Result);
+        }
+
+        [Fact]
+        public void TicketEscrevendoOlhaOsFilhosEUmErroNaoContaComoFechado()
+        {
+            // 5003 is stopped in development, its only child 5103 is in attendance.
+            Assert.False(ControlaBases.Classes.MovideskTicket.TicketEscrevendoOrFechado(5003, fechado: false));
+            Assert.True(ControlaBases.Classes.MovideskTicket.TicketEscrevendoOrFechado(5005));
+
+            var token = typeof(ControlaBases.Classes.MovideskTicket).GetField("_tokenApiMovidesk", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            token.SetValue(null, "token-vencido");
+            try { Assert.False(ControlaBases.Classes.MovideskTicket.TicketEscrevendoOrFechado(5005)); }
+            finally { token.SetValue(null, Configuracoes.TokenMovidesk); }
         }
     }
 }

@@ -76,7 +76,7 @@ namespace DBControl.Tests
             var origem = NovoProcesso("dborigem_" + Guid.NewGuid().ToString("N").Substring(0, 6));
             var destino = "dbdestino_" + Guid.NewGuid().ToString("N").Substring(0, 6);
             AlimentaObjetos.SetInsereRegistro("Bases", "Base, Generica, Ativa", "'" + destino + "', 0, 1");
-            using (var cmd = new System.Data.SqlClient.SqlCommand("Insert Into AnaliseRequisitos (MaterialSuporte) Values ('Base: " + origem.Base.Nome + "')", Persist.ConnOraculo()))
+            using (var cmd = new System.Data.SqlClient.SqlCommand("Insert Into AnaliseRequisitos (MaterialSuporte) Values ('Base: " + origem.Base.Nome + " (cópia de " + origem.Base.Nome + ")')", Persist.ConnOraculo()))
                 cmd.ExecuteNonQuery();
             // A session starts with the Oráculo connection closed.
             Persist.connOraculoS.Close();
@@ -85,12 +85,18 @@ namespace DBControl.Tests
             using (var transferir = new FormTransferirProcessos(Sessao.Abrir()) { BaseId = Convert.ToInt32(AlimentaObjetos.GetBuscaCampo("Base_id", "Bases", "Where Base = '" + origem.Base.Nome + "'")) })
             {
                 transferir.Show();
+                // No destination chosen: refused, nothing moves.
+                Privado.Campo<ComboBox>(transferir, "cboBaseDestino").SelectedIndex = -1;
+                Privado.Campo<Button>(transferir, "btnTransferir").PerformClick();
+                Assert.Equal(new[] { "DB Control - Atenção" }, mensagens.Legendas);
+                Assert.Equal(origem.Base.Nome, AlimentaObjetos.GetBuscaCampo("Base", "ProcessoChamado", "Where ProcessoChamado_id = " + origem.Id));
+
                 Privado.Campo<ComboBox>(transferir, "cboBaseDestino").SelectedIndex = Privado.Campo<ComboBox>(transferir, "cboBaseDestino").FindStringExact(destino);
                 Privado.Campo<Button>(transferir, "btnTransferir").PerformClick();
             }
 
             Assert.Equal(destino, AlimentaObjetos.GetBuscaCampo("Base", "ProcessoChamado", "Where ProcessoChamado_id = " + origem.Id));
-            Assert.Equal("1", AlimentaObjetos.GetBuscaCampoOraculo("qtde", "AnaliseRequisitos", "Where MaterialSuporte = 'Base: " + destino + "'", "Count(1) as"));
+            Assert.Equal("1", AlimentaObjetos.GetBuscaCampoOraculo("qtde", "AnaliseRequisitos", "Where MaterialSuporte = 'Base: " + destino + " (cópia de " + origem.Base.Nome + ")'", "Count(1) as"));
             Assert.False(Sessao.Abrir().ExisteBase(origem.Base.Nome).Result);
         }
 

@@ -5,7 +5,7 @@ using Xunit;
 namespace DBControl.Tests
 {
     /// <summary>
-    /// The rules that run without a server: the user validations.
+    /// The rules that run without a server: the user validations, the SQL text helpers.
     /// </summary>
     public class RegrasTests
     {
@@ -34,6 +34,15 @@ namespace DBControl.Tests
                 "▪ O ID do usuário no Movidesk é obrigatório",
                 "▪ O ID do usuário no Movidesk é obrigatório"
             }, resultado.Errors.ConvertAll(e => e.ErrorMessage));
+        }
+
+        [Fact]
+        public void UltimoDiaDoMesETextoEntreAspas()
+        {
+            Assert.Equal(31, ControlaBases.Classes.AlimentaObjetos.ultimoDiaMes(3, 2026));
+            Assert.Equal(29, ControlaBases.Classes.AlimentaObjetos.ultimoDiaMes(2, 2028));
+            Assert.Equal(31, ControlaBases.Classes.AlimentaObjetos.ultimoDiaMes(12, 2026));
+            Assert.Equal("'D''Ávila'", ControlaBases.Classes.AlimentaObjetos.trataNull("D'Ávila"));
         }
     }
 }

@@ -43,6 +43,14 @@ namespace DBControl.Tests
             Assert.Contains("Número do IdMovidesk inválido", mensagem);
 
             Assert.Contains("já está vinculado à outro usuário", Erro(() => NovoUsuario(idMovidesk: "1001")));
+
+            // A user's own change to an id nobody has is saved.
+            var usuario = NovoUsuario();
+            usuario.IdMovidesk = "n" + usuario.IdMovidesk;
+            usuario.Senha = "outra";
+            _controller.GravarUsuario(usuario).Wait();
+            Assert.Equal(usuario.IdMovidesk, _controller.BuscarUsuario(usuario.Email).Result.IdMovidesk);
+            _controller.RemoverUsuario(usuario.Id).Wait();
         }
 
         [Fact]

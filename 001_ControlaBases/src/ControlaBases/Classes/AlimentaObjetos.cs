@@ -373,16 +373,17 @@ namespace ControlaBases.Classes
             if (texto == "")
                 return "NULL";
             else
-                return "'" + texto + "'";
+                return "'" + texto.Replace("'", "''") + "'";
         }
 
         public static int ultimoDiaMes(int mes, int ano)
         {
+            mes++;
             if (mes > 12)
             {
                 mes = 1;
+                ano++;
             }
-            ano++;
 
             DateTime DT = Convert.ToDateTime("1/" + mes.ToString() + "/" + ano.ToString() + "");
             DT = DT.AddDays(-1);
@@ -537,8 +538,6 @@ namespace ControlaBases.Classes
                 {
                     m_rtb.Select(posicao, texto.Length);
                     m_rtb.SelectionColor = cor;
-                    if (m_rtb.SelectedText != texto)
-                        m_rtb.SelectedText = texto;
                     inicio = posicao + texto.Length;
                 }
             }

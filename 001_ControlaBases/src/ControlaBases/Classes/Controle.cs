@@ -623,10 +623,10 @@ namespace ControlaBases.Classes
 
         public static bool EstaNaVersaoMinimaObrigatoria()
         {
-            int versaoAtual = Assembly.GetExecutingAssembly().GetName().Version.ToString().Equals("0.0") ? 9999 : SomenteNumeros(Assembly.GetExecutingAssembly().GetName().Version.ToString()).DefaultInt(0);
-            int versaoMin = SomenteNumeros(GetVersaoMinimaObrigatoria()).DefaultInt(0);
+            Version versaoAtual = Assembly.GetExecutingAssembly().GetName().Version.ToString().Equals("0.0") ? new Version(9999, 0) : Assembly.GetExecutingAssembly().GetName().Version;
+            Version.TryParse(GetVersaoMinimaObrigatoria(), out Version versaoMin);
 
-            if (versaoAtual < versaoMin)
+            if (versaoMin != null && versaoAtual < versaoMin)
             {
                 return false;
             }

@@ -326,8 +326,9 @@ namespace ControlaBases.Classes
 
                     RestResponse response = client.ExecuteAsync(requestMovidesk).Result;
 
-                    // Retries while not OK: waits 60 s after 429, retries at once after 500, stops
-                    // on any other code; repeated 500s loop with no limit.
+                    // Retries while not OK: waits 60 s after 429, retries at once after 500 up to
+                    // three times, stops on any other code.
+                    int tentativas = 0;
                     while (response.StatusCode != System.Net.HttpStatusCode.OK)
                     {
                         // ToString on HttpStatusCode 429 yields "429" because that value has no
@@ -338,7 +339,7 @@ namespace ControlaBases.Classes
                             response = client.ExecuteAsync(requestMovidesk).Result;
 
                         }
-                        else if (response.StatusCode == System.Net.HttpStatusCode.InternalServerError)
+                        else if (response.StatusCode == System.Net.HttpStatusCode.InternalServerError && tentativas++ < 3)
                         {
                             response = client.ExecuteAsync(requestMovidesk).Result;
                         }
@@ -348,18 +349,16 @@ namespace ControlaBases.Classes
                         }
                     }
 
-                    // Any non-empty body counts as a match, including an error body left after the
-                    // loop breaks.
-                    return !response.Content.Equals("[]");
+                    // Any non-empty body of an OK reply counts as a match; an error counts as not closed.
+                    return response.StatusCode == System.Net.HttpStatusCode.OK && !response.Content.Equals("[]");
                 }
                 else
                 {
-                    // Sends the same request for the given ticket once per child, so the children
-                    // only decide how many times it is sent; no children means false.
+                    // Sends the request once per child, with the child's id; no children means false.
                     foreach (MovideskTicket ticketAux in BuscaTicketsFilhos(idTicket))                      
                     {
                         RestClient client = new RestClient(_urlApiMovidesk);
-                        RestRequest requestMovidesk = new RestRequest(request, Method.Get);
+                        RestRequest requestMovidesk = new RestRequest(request.Replace($"id eq {idTicket} ", $"id eq {ticketAux.id} "), Method.Get);
 
                         RestResponse response = client.ExecuteAsync(requestMovidesk).Result;
 

@@ -118,7 +118,7 @@ namespace ControlaBases.Controllers
         private static IEnumerable<TicketMovidesk> GetTicketsNaoAvaliados(DateTime dtInicio, ref IEnumerable<TicketMovidesk> listaTickets)
         {
             var codARsSolucionadas = new List<string>();
-            DataTable listaTicketsSolucionados = AlimentaObjetos.GetBuscaDinamica("DISTINCT CodAR", "AvaliacaoARs", $"Where DataAvaliacao >= '{dtInicio}'");
+            DataTable listaTicketsSolucionados = AlimentaObjetos.GetBuscaDinamica("DISTINCT CodAR", "AvaliacaoARs", $"Where DataAvaliacao >= {AlimentaObjetos.trataDataBanco(dtInicio)}");
             foreach (DataRow item in listaTicketsSolucionados.Rows)
             {
                 var codAR = item["CodAR"].ToString();
@@ -152,7 +152,7 @@ namespace ControlaBases.Controllers
             _movideskService = new MovideskService(Configuracoes.UrlMovidesk, Configuracoes.TokenMovidesk);
         }
 
-        public async void ResetarSenha(int id)
+        public async Task ResetarSenha(int id)
         {
             _running = true;
             await _context.Usuario.ResetarSenha(id);
@@ -223,7 +223,7 @@ namespace ControlaBases.Controllers
 
             var usuarioMovidesk = await _context.Usuario.BuscarPorIdMovidesk(usuario.IdMovidesk);
 
-            if (usuarioMovidesk.Id != usuario.Id)
+            if (usuarioMovidesk.Id != 0 && usuarioMovidesk.Id != usuario.Id)
                 throw new Exception("O ID do Movidesk informado já está vinculado à outro usuário. Verifique!");
 
             var crip = new Criptografia(CryptProvider.DES);

@@ -161,7 +161,7 @@ namespace ControlaBases.Controllers
 
         public void AtualizarTelaPrincipal(bool carregarListaTickets, bool carregarListaProcessos, bool carregarComboUsuarios)
         {
-                _viewProcessos.AtualizarTela(true, true, false);
+                _viewProcessos.AtualizarTela(carregarListaTickets, carregarListaProcessos, carregarComboUsuarios);
         }
 
        

@@ -237,7 +237,7 @@ namespace ControlaBases.Views
                             try
                             {
                                 string text2 = array[k];
-                                if (text2 != "")
+                                if (text2.Trim() != "")
                                 {
                                     // num2 counts the empty pieces skipped so far, so grids stack
                                     // with no gaps. With an area 537 high and num 2, each grid
@@ -425,7 +425,7 @@ namespace ControlaBases.Views
             if (this.ofBuscaBanco.ShowDialog() == DialogResult.OK)
             {
                 // Lines are read back and joined with "\r".
-                StreamReader streamReader = new StreamReader(this.ofBuscaBanco.FileName ?? "", Encoding.UTF7);
+                StreamReader streamReader = new StreamReader(this.ofBuscaBanco.FileName ?? "", Encoding.Default);
                 string text = "";
                 this.txtSql.Text = "";
                 while ((text = streamReader.ReadLine()) != null)

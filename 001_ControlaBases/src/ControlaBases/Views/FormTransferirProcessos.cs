@@ -94,10 +94,15 @@ namespace ControlaBases.Views
         {
             int qtdProcessos = 0;
             int idBaseOrigem = cboBaseOrigem.SelectedValue.DefaultInt(0);
-            int idBaseDestino = cboBaseDestino.SelectedValue.DefaultInt(0);
+            int idBaseDestino = (cboBaseDestino.SelectedValue ?? 0).DefaultInt(0);
             string nomeBaseOrigem = cboBaseOrigem.Text;
             string nomeBaseDestino = cboBaseDestino.Text;
             string mensagem = "";
+            if (idBaseDestino == 0)
+            {
+                Alert.Atencao("Informe a Base de Destino!");
+                return;
+            }
             // Both flags are read before anything is moved, so the later delete decision uses the
             // origin's state from before the transfer.
             bool baseGenerica = AlimentaObjetos.GetBuscaCampo($"Select Generica From Bases Where Base_id = {idBaseOrigem}").DefaultBoolean(false);
@@ -164,11 +169,11 @@ namespace ControlaBases.Views
 
                             // Transferir Analise de Requisitos 
                             sqlComm.CommandText =
-                                   @"Update AnaliseRequisitos Set MaterialSuporte = Replace(Isnull(MaterialSuporte, ''), @nomeBaseOrigem, @nomeBaseDestino) "
-                                 + @"Where MaterialSuporte Like '%' + @nomeBaseOrigem + '%'";
+                                   @"Update AnaliseRequisitos Set MaterialSuporte = Replace(Isnull(MaterialSuporte, ''), 'Base: ' + @nomeBaseOrigem, 'Base: ' + @nomeBaseDestino) "
+                                 + @"Where MaterialSuporte Like '%Base: ' + @nomeBaseOrigem + '%'";
 
-                            // Every occurrence of the origin name inside the text of matching rows
-                            // is replaced with the destination name.
+                            // The "Base: " line that the development memo wrote is pointed at the
+                            // destination; other mentions of the origin name stay.
                             sqlComm.ExecuteNonQuery();
                         }
 

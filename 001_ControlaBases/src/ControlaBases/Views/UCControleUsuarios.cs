@@ -177,9 +177,16 @@ namespace ControlaBases.Views
         {
             if (!Alert.Questao("Confirma o reset da senha do usuário " + txtNome.Text + "?"))
                 return;
-            _controller.ResetarSenha(_idUsuario);
-            Alert.Informacao("Senha do usuário " + txtNome.Text + " resetada!");
-            await CarregarUsuarios();
+            try
+            {
+                await _controller.ResetarSenha(_idUsuario);
+                Alert.Informacao("Senha do usuário " + txtNome.Text + " resetada!");
+                await CarregarUsuarios();
+            }
+            catch (Exception ex)
+            {
+                Alert.Atencao(ex.Message);
+            }
         }
 
         private async void btnBuscarIdMovidesk_Click(object sender, EventArgs e)
