@@ -38,6 +38,21 @@ namespace DBControl.Tests
             Assert.IsType<UsuarioSenhaNuloException>(Falha(Sessao.EmailAdmin, ""));
             Assert.IsType<UsuarioInexistenteException>(Falha("ninguem@dbcontrol.local", "admin"));
             Assert.IsType<UsuarioSenhaInvalidoException>(Falha(Sessao.EmailAdmin, "errada"));
+
+            // Each try connects again and gives the connections of the one before back: with the
+            // pools' idle connections closed, the server keeps only those in use.
+            var login = new FormLogin(new Controller(new Form(), new Panel()));
+            int Sessoes()
+            {
+                System.Data.SqlClient.SqlConnection.ClearAllPools();
+                System.Threading.Thread.Sleep(500);
+                return AlimentaObjetos.GetBuscaDinamicaBases("Select spid From master..sysprocesses").Rows.Count;
+            }
+            Assert.ThrowsAny<Exception>(() => login.Autenticar(Sessao.EmailAdmin, "errada").Result);
+            var sessoes = Sessoes();
+            for (int i = 0; i < 3; i++)
+                Assert.ThrowsAny<Exception>(() => login.Autenticar(Sessao.EmailAdmin, "errada").Result);
+            Assert.Equal(sessoes, Sessoes());
         }
 
         [Fact]

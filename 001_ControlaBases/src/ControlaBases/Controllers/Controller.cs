@@ -76,6 +76,7 @@ namespace ControlaBases.Controllers
             if (!conexaoValida)
                 throw new Exception("Não foi possível estabelecer a conexão com os dados informados, verique!");
 
+            _conexao?.Dispose();
             _conexao = await _conexoes.CriarConexao(servidor, @base, usuario, senha);
             _stringConexao = _conexoes.CriarStringConexao(servidor, @base, usuario, senha);
 
@@ -84,6 +85,7 @@ namespace ControlaBases.Controllers
 
         public void CriarContextoDbControl(string stringConexao)
         {
+            _context?.Dispose();
             _context = new DbControlContext(stringConexao);
         }
 

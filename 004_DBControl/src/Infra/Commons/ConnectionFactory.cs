@@ -7,14 +7,15 @@ namespace DBControl.Infra.Commons
     public class ConnectionFactory
     {
         /// <summary>
-        /// The string built here is not used; success means the opened connection reports Open. A
-        /// failed login throws from Open instead of returning false.
+        /// The string built here is not used; success means the opened connection reports Open,
+        /// and the connection is closed after. A failed login throws from Open instead of
+        /// returning false.
         /// </summary>
         public async Task<bool> TentativaConexao(string servidor, string @base, string usuario, string senha)
         {
             string stringConexao = CriarStringConexao(servidor, @base, usuario, senha);
-            var conexao = await CriarConexao(servidor, @base, usuario, senha);
-            return conexao.State == ConnectionState.Open;
+            using (var conexao = await CriarConexao(servidor, @base, usuario, senha))
+                return conexao.State == ConnectionState.Open;
         }
 
         public Task<SqlConnection> CriarConexao(string servidor, string @base, string usuario, string senha)

@@ -1,10 +1,11 @@
 using DBControl.Infra.Commons;
 using DBControl.Infra.Repositories;
+using System;
 using System.Data.SqlClient;
 
 namespace DBControl.Infra.Contexts
 {
-    public class DbControlContext
+    public class DbControlContext : IDisposable
     {
         private readonly SqlConnection _conexao;
         private string _stringConexao;
@@ -27,14 +28,25 @@ namespace DBControl.Infra.Contexts
         }
 
         /// <summary>
-        /// Base is not recreated, so it keeps the previous connection string; the earlier
-        /// repositories' connections are not closed.
+        /// Closes the repositories' connections and opens them again on the new connection string.
         /// </summary>
         public void RecriarContexto(string stringConexao)
         {
+            Usuario.Dispose();
+            Processos.Dispose();
+            Base.Dispose();
             Usuario = new UsuarioRepository(stringConexao);
             Processos = new ProcessosRepository(stringConexao);
+            Base = new BaseRepository(stringConexao);
             _stringConexao = stringConexao;
+        }
+
+        public void Dispose()
+        {
+            _conexao.Dispose();
+            Usuario.Dispose();
+            Processos.Dispose();
+            Base.Dispose();
         }
     }
 }

@@ -11,7 +11,7 @@ using System.Threading.Tasks;
 
 namespace DBControl.Infra.Repositories
 {
-    public class ProcessosRepository : IProcessosRepository
+    public class ProcessosRepository : IProcessosRepository, IDisposable
     {
         private readonly SqlConnection _conexao;
         private readonly string _stringConexao;
@@ -21,6 +21,8 @@ namespace DBControl.Infra.Repositories
             _stringConexao = stringConexao;
             _conexao = new ConnectionFactory().CriarConexao(stringConexao).Result;
         }
+
+        public void Dispose() => _conexao.Dispose();
 
         public Task<IEnumerable<Processo>> BuscarProcessosUsuario(FiltroProcessos filtro)
         {

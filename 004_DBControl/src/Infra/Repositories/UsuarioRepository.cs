@@ -15,7 +15,7 @@ namespace DBControl.Infra.Repositories
     /// Every method runs synchronously on one connection opened in the constructor; the returned
     /// tasks are already completed.
     /// </summary>
-    public class UsuarioRepository : Repository, IUsuarioRepository
+    public class UsuarioRepository : Repository, IUsuarioRepository, IDisposable
     {
         private readonly SqlConnection _conexao;
         private readonly string _stringConexao;
@@ -27,6 +27,8 @@ namespace DBControl.Infra.Repositories
             // before any query runs.
             _conexao = new ConnectionFactory().CriarConexao(stringConexao).Result;
         }
+
+        public void Dispose() => _conexao.Dispose();
 
         public Task<Usuario> Buscar(string email)
         {
