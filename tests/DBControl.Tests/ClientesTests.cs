@@ -116,6 +116,43 @@ namespace DBControl.Tests
         }
 
         [Fact]
+        public void BuscaDinamicaDeUmDiaTrazAsHorasDoDiaEIgnoraDataInexistente()
+        {
+            var emissao = (DateTime)AlimentaObjetos.GetBuscaDinamicaBases("select Emissão from [Service].dbo.Orçamentos where CodOrçamento = 1").Rows[0][0];
+            Exception falha = null;
+            using (var mensagens = new Mensagens())
+            using (var editor = AbrirEditor())
+            using (Privado.Quando<FormBuscaDinamica>(f => f.Visible && Privado.Campo<TreeView>(f, "tvTabelas").Nodes.Count > 0 && !System.Windows.Forms.Application.OpenForms.OfType<FormProgresso>().Any(), busca =>
+            {
+                try
+                {
+                    TreeNode No(string arvore) => Privado.Campo<TreeView>(busca, arvore).Nodes.Cast<TreeNode>().Single(n => n.Text == "Orçamentos").Nodes.Cast<TreeNode>().Single(n => n.Text == "Emissão");
+                    No("tvTabelas").Checked = true;
+                    Privado.Chamar(busca, "btUsarCond_Click");
+                    Privado.Campo<TreeView>(busca, "tvCamposCondicoes").SelectedNode = No("tvCamposCondicoes");
+                    void Condicao(string dia)
+                    {
+                        Privado.Campo<MaskedTextBox>(busca, "txtcondicaoDe").Text = dia;
+                        Privado.Campo<MaskedTextBox>(busca, "txtCondicaoA").Text = dia;
+                        Privado.Chamar(busca, "btCondicoesOk_Click");
+                    }
+                    Condicao("31/02/2026");
+                    Assert.Empty(Privado.Campo<ListView>(busca, "listaCondicoes").Items);
+                    Condicao(emissao.ToString("dd/MM/yyyy"));
+                    Privado.Chamar(busca, "btGerarCodigo_Click");
+                }
+                catch (Exception e) { falha = e; busca.Close(); }
+            }))
+            {
+                Privado.Chamar(editor, "btBuscaDinamica_Click");
+
+                Assert.Null(falha);
+                Assert.Empty(mensagens.Legendas);
+                Assert.Equal("Linhas: 1", Grades(editor).Single().lbLinhas.Text);
+            }
+        }
+
+        [Fact]
         public void AnaliseDaBaseListaAsVerificacoesEOServiceResetConectaDepois()
         {
             using (var mensagens = new Mensagens())

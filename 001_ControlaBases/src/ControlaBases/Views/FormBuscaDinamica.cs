@@ -452,13 +452,13 @@ namespace ControlaBases.Views
                 {
                     if (this.condicaoSql == "")
                     {
-                        // BETWEEN includes both ends. The dates were stored as year/month/day text
-                        // by btCondicoesOk.
-                        this.condicaoSql = this.condicaoSql + this.listaCondicoes.Items[i].SubItems[0].Text.TrimEnd(new char[0]) + " between '" + this.listaCondicoes.Items[i].SubItems[1].Text.TrimEnd(new char[0]) + "' and '" + this.listaCondicoes.Items[i].SubItems[2].Text.TrimEnd(new char[0]) + "'";
+                        // BETWEEN includes both ends, the last one to its last second. The dates
+                        // were stored as year/month/day text by btCondicoesOk.
+                        this.condicaoSql = this.condicaoSql + this.listaCondicoes.Items[i].SubItems[0].Text.TrimEnd(new char[0]) + " between '" + this.listaCondicoes.Items[i].SubItems[1].Text.TrimEnd(new char[0]) + "' and '" + this.listaCondicoes.Items[i].SubItems[2].Text.TrimEnd(new char[0]) + " 23:59:59'";
                     }
                     else
                     {
-                        this.condicaoSql = this.condicaoSql.TrimEnd(new char[0]) + " and " + this.listaCondicoes.Items[i].SubItems[0].Text.TrimEnd(new char[0]) + " between '" + this.listaCondicoes.Items[i].SubItems[1].Text.TrimEnd(new char[0]) + "' and '" + this.listaCondicoes.Items[i].SubItems[2].Text.TrimEnd(new char[0]) + "'";
+                        this.condicaoSql = this.condicaoSql.TrimEnd(new char[0]) + " and " + this.listaCondicoes.Items[i].SubItems[0].Text.TrimEnd(new char[0]) + " between '" + this.listaCondicoes.Items[i].SubItems[1].Text.TrimEnd(new char[0]) + "' and '" + this.listaCondicoes.Items[i].SubItems[2].Text.TrimEnd(new char[0]) + " 23:59:59'";
                     }
                 }
                 if (this.listaCondicoes.Items[i].SubItems[3].Text.ToLower().Contains("CHAR".ToLower()) || this.listaCondicoes.Items[i].SubItems[3].Text.ToLower().Contains("TEXT".ToLower()))
@@ -469,20 +469,20 @@ namespace ControlaBases.Views
                     {
                         if (this.condicaoSql == "")
                         {
-                            this.condicaoSql = this.condicaoSql + this.listaCondicoes.Items[i].SubItems[0].Text + " like '" + this.listaCondicoes.Items[i].SubItems[1].Text.Substring(0, this.listaCondicoes.Items[i].SubItems[1].Text.Length - 1) + "'";
+                            this.condicaoSql = this.condicaoSql + this.listaCondicoes.Items[i].SubItems[0].Text + " like '" + this.listaCondicoes.Items[i].SubItems[1].Text.Substring(0, this.listaCondicoes.Items[i].SubItems[1].Text.Length - 1).Replace("'", "''") + "'";
                         }
                         else
                         {
-                            this.condicaoSql = this.condicaoSql + "and " + this.listaCondicoes.Items[i].SubItems[0].Text + " like '" + this.listaCondicoes.Items[i].SubItems[1].Text.Substring(0, this.listaCondicoes.Items[i].SubItems[1].Text.Length - 1) + "'";
+                            this.condicaoSql = this.condicaoSql + "and " + this.listaCondicoes.Items[i].SubItems[0].Text + " like '" + this.listaCondicoes.Items[i].SubItems[1].Text.Substring(0, this.listaCondicoes.Items[i].SubItems[1].Text.Length - 1).Replace("'", "''") + "'";
                         }
                     }
                     else if (this.condicaoSql == "")
                     {
-                        this.condicaoSql = this.condicaoSql + this.listaCondicoes.Items[i].SubItems[0].Text + " like '%" + this.listaCondicoes.Items[i].SubItems[1].Text + "%'";
+                        this.condicaoSql = this.condicaoSql + this.listaCondicoes.Items[i].SubItems[0].Text + " like '%" + this.listaCondicoes.Items[i].SubItems[1].Text.Replace("'", "''") + "%'";
                     }
                     else
                     {
-                        this.condicaoSql = this.condicaoSql + "and " + this.listaCondicoes.Items[i].SubItems[0].Text + " like '%" + this.listaCondicoes.Items[i].SubItems[1].Text + "%'";
+                        this.condicaoSql = this.condicaoSql + "and " + this.listaCondicoes.Items[i].SubItems[0].Text + " like '%" + this.listaCondicoes.Items[i].SubItems[1].Text.Replace("'", "''") + "%'";
                     }
                 }
                 if (this.listaCondicoes.Items[i].SubItems[3].Text.ToLower().Contains("numeric".ToLower()) || this.listaCondicoes.Items[i].SubItems[3].Text.ToLower().Contains("int".ToLower()))
@@ -794,8 +794,9 @@ namespace ControlaBases.Views
                 this.limpaCondicao();
             }
             // "  /  /" is what the date mask reads when nothing was typed, so both ends must be
-            // entered.
-            if (this.tipocampo == "date" && this.txtcondicaoDe.Text != "  /  /" && this.txtCondicaoA.Text != "  /  /")
+            // entered, as dates that exist.
+            if (this.tipocampo == "date" && this.txtcondicaoDe.Text != "  /  /" && this.txtCondicaoA.Text != "  /  /"
+                && DateTime.TryParse(this.txtcondicaoDe.Text, out _) && DateTime.TryParse(this.txtCondicaoA.Text, out _))
             {
                 ListViewItem item = this.listaCondicoes.Items.Add(this.condicao.tabela.TrimEnd(new char[0]) + "." + this.condicao.campos.TrimEnd(new char[0]));
                 // Convert.ToDateTime parses with the current culture, and the value is stored as
