@@ -282,6 +282,7 @@ namespace DBControl.Tests
                     "Union All Select Pasta From dbo.BancosEmpresa Where Empresa = 1 Union All Select PastaRetorno From dbo.BancosEmpresa Where Empresa = 1 " +
                     "Union All Select PastaSegurança From dbo.BancosEmpresa Where Empresa = 1 Union All Select PastaXMLs From dbo.ParametrosNFSe"));
                 Assert.Equal(new[] { "financeiro@cliente10.local" }, Valores(Banco, "Select Email From dbo.Clientes Where CodCliente = 10"));
+                Assert.Empty(Valores(banco, "Select Email From dbo.MailServerContas"));
             }
             finally
             {

@@ -762,14 +762,14 @@ namespace ControlaBases.Views
                         "Marcar compromissos como realizado (Usuário Admin)", chkCompromissos);
 
                 // IF EXISTS guards the delete on bases without MailServerContas. Deferred name
-                // resolution lets the batch compile when that table is missing. Matching
-                // Table_Catalog ties the check to nomeDbo.
+                // resolution lets the batch compile when that table is missing. The base's own
+                // Information_Schema is read, whatever the connection's current database.
                 if (chkEnviosMailServer.Checked && chkEnviosMailServer.Enabled)
                     ExecutarAcao(@"
                         Update " + nomeDbo + @".dbo.EmailsControle Set Status = 'X' Where Status <> 'X';
                         Update " + nomeDbo + @".dbo.SMSPerfil Set Ativo = 0 Where Ativo = 1;
                         Update " + nomeDbo + @".dbo.SMSPerfil Set EmailCCo = '' Where EmailCCo <> '';
-                        IF EXISTS (Select 1 From Information_Schema.Tables Where Table_Catalog = '" + nomeDbo + @"' And Table_Name = 'MailServerContas')
+                        IF EXISTS (Select 1 From " + nomeDbo + @".Information_Schema.Tables Where Table_Catalog = '" + nomeDbo + @"' And Table_Name = 'MailServerContas')
                             Begin
                                 Delete From " + nomeDbo + @".dbo.MailServerContas
                             End;", "Marcar os processos pendentes do MailServer como Enviado e Remover Configuração MailServer", chkEnviosMailServer);
@@ -847,7 +847,7 @@ namespace ControlaBases.Views
                     // before running it, so an UPDATE naming a column added in the same batch
                     // would not compile. Each call reports its own error, and the UPDATE still
                     // runs if the ALTER fails.
-                    ExecutarAcao("If Not Exists (Select 1 From INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'Unidades' And COLUMN_NAME = 'NaoComunicaUsuarioOraculo' And TABLE_CATALOG = '" + nomeDbo + @"') " +
+                    ExecutarAcao("If Not Exists (Select 1 From " + nomeDbo + ".INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'Unidades' And COLUMN_NAME = 'NaoComunicaUsuarioOraculo' And TABLE_CATALOG = '" + nomeDbo + @"') " +
                         "Begin Alter Table " + nomeDbo + ".dbo.Unidades Add NaoComunicaUsuarioOraculo Bit End", "Comunicação com o Oráculo", chkComunicaOraculo);
                     ExecutarAcao("Update " + nomeDbo + ".dbo.Unidades Set NaoComunicaUsuarioOraculo = 1", "Comunicação com o Oráculo", chkComunicaOraculo);
                 }
