@@ -27,6 +27,14 @@ namespace DBControl.Tests
         }
 
         [Fact]
+        public void ConsultaQueFalhaNaoDeixaATransacaoAberta()
+        {
+            Assert.ThrowsAny<Exception>(() => AlimentaObjetos.GetBuscaCampo("Select CampoInexistente From DadoEntidade"));
+            Assert.ThrowsAny<Exception>(() => AlimentaObjetos.GetBuscaCampo("CampoInexistente", "DadoEntidade", ""));
+            Assert.Equal("2", AlimentaObjetos.GetBuscaCampo("Entidade_id", "DadoEntidade", "Where Entidade_id = 2 and Descricao = 'Ip'"));
+        }
+
+        [Fact]
         public void RemocaoDeBaseGenericaQueFalhaDesfazATransacao()
         {
             var banco = "dbfalha_" + Guid.NewGuid().ToString("N").Substring(0, 8);

@@ -55,7 +55,10 @@ namespace DBControl.Tests
                 Assert.Equal("Linhas: 3", grade.lbLinhas.Text);
                 Assert.Equal("Cliente Monitorado S/A", grade.listaResultadoBusca.Rows[0].Cells["Nome"].Value);
 
-                // A line break after the last ';' is no query.
+                // Two results in one piece: the grid shows the first, and the reader is closed for
+                // the next run; a line break after the last ';' is no query.
+                editor.txtSql.Text = "select Nome from Clientes select Nome from Empresas";
+                Privado.Chamar(editor, "btExecutar_Click");
                 editor.txtSql.Text = "select Nome from Clientes;\n";
                 Privado.Chamar(editor, "btExecutar_Click");
                 Assert.Single(Grades(editor));

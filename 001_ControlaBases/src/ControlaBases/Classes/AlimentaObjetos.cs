@@ -48,7 +48,9 @@ namespace ControlaBases.Classes
         public static String GetBuscaCampo(string sql)
         {
             String campoBusca = "";
-            using (SqlCommand sqlCommand = new SqlCommand(sql, Persist.ConnDbControl(), Persist.ConnDbControl().BeginTransaction()))
+            // A transaction left uncommitted by an error is rolled back when disposed.
+            using (SqlTransaction transacao = Persist.ConnDbControl().BeginTransaction())
+            using (SqlCommand sqlCommand = new SqlCommand(sql, Persist.ConnDbControl(), transacao))
             {
                 using (SqlDataReader dr = sqlCommand.ExecuteReader())
                 {
@@ -71,7 +73,8 @@ namespace ControlaBases.Classes
         public static String GetBuscaCampo(string campo, string tabela, string condicao)
         {
             String campoBusca = "";
-            using (SqlCommand sqlCommand = new SqlCommand("Select " + campo + " From " + tabela + " " + condicao, Persist.ConnDbControl(), Persist.ConnDbControl().BeginTransaction()))
+            using (SqlTransaction transacao = Persist.ConnDbControl().BeginTransaction())
+            using (SqlCommand sqlCommand = new SqlCommand("Select " + campo + " From " + tabela + " " + condicao, Persist.ConnDbControl(), transacao))
             {
                 using (SqlDataReader dr = sqlCommand.ExecuteReader())
                 {

@@ -34,14 +34,14 @@ namespace ControlaBases.Classes
                 }
 
                 // Count - 1 skips the last row, which is the grid's new-row placeholder when
-                // adding rows is allowed; a null cell value throws here and the catch reports it.
+                // adding rows is allowed; a null cell value is written as an empty cell.
                 for (int i = 0; i < dgv.Rows.Count - 1; i++)
                 {
                     for (int j = 0; j < dgv.Columns.Count; j++)
                     {
                         // Row i + 2 because row 1 holds the headers and Excel indexes from 1; with
                         // 3 grid rows, data goes to rows 2 and 3.
-                        worksheet.Cells[i + 2, j + 1] = dgv.Rows[i].Cells[j].Value.ToString();
+                        worksheet.Cells[i + 2, j + 1] = Convert.ToString(dgv.Rows[i].Cells[j].Value);
                     }
                 }
 

@@ -120,15 +120,16 @@ namespace ControlaBases.Views
         }
 
         /// <summary>
-        /// Loads every row of the reader into a DataTable before returning. Only the command is
-        /// disposed here.
+        /// Loads every row of the reader's first result into a DataTable before returning, and
+        /// closes the reader.
         /// </summary>
         public static DataTable getBuscaDinamicaBancos(string sql, string banco)
         {
             DataTable dataTable = new DataTable();
             using (SqlCommand sqlCommand = new SqlCommand(sql, Persist.ConnBasesDinamica(banco)))
             {
-                dataTable.Load(sqlCommand.ExecuteReader());
+                using (SqlDataReader dataReader = sqlCommand.ExecuteReader())
+                    dataTable.Load(dataReader);
             }
             return dataTable;
         }

@@ -160,7 +160,8 @@ namespace ControlaBases.Views
                     origem = "G",
                     banco = nomeBaseWind,
                     caminhoBak = caminhoBak, 
-                    excluirAutomaticamente = excluirAutomaticamente
+                    excluirAutomaticamente = excluirAutomaticamente,
+                    baseServWEB = ckBaseWEB.Checked
                 });
             }
             else

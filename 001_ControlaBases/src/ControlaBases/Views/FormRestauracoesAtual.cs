@@ -23,6 +23,7 @@ namespace ControlaBases.Views
         public string caminhoBak;
         public string banco = "";
         public bool excluirAutomaticamente = true;
+        public bool baseServWEB;
         private bool iniciou;//Evitar que ele abra 2x a mesma requisição...
 
         private IContainer components;
@@ -146,14 +147,14 @@ namespace ControlaBases.Views
                 {
                     iniciou = true;
                     Hide();
-                    _controller.IniciaRestauracao(pc, caminhoBak, false, _usuario.IdMovidesk);
+                    _controller.IniciaRestauracao(pc, caminhoBak, baseServWEB, _usuario.IdMovidesk);
                     Close();
                 }
                 else if (origem == "G" && !iniciou)
                 {
                     iniciou = true;
                     Hide();
-                    _controller.IniciaRestacaoGenerica(caminhoBak, banco, fCfg, true, false, excluirAutomaticamente);
+                    _controller.IniciaRestacaoGenerica(caminhoBak, banco, fCfg, true, baseServWEB, excluirAutomaticamente);
                     Close();
                 }
             }
