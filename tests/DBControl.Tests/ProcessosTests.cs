@@ -43,14 +43,17 @@ namespace DBControl.Tests
         {
             var processo = NovoProcesso("dbdesenv_" + Guid.NewGuid().ToString("N").Substring(0, 6));
             processo.Analise = 5101;
+            var configuracoes = new ControlaBases.Properties.Settings();
+            var enderecoAr = configuracoes.UrlMovidesk + "tickets?token=" + configuracoes.TokenMovidesk + "&id=5101";
+            // The AR's support material starts with no value.
+            new WebClient().UploadString(enderecoAr, "PATCH", "{\"customFieldValues\":[{\"customFieldId\":37415,\"customFieldRuleId\":20226,\"line\":1,\"value\":null}]}");
 
             Controle.EnviaDesenvolvimento(processo, 1);
 
             Assert.Equal("D", AlimentaObjetos.GetBuscaCampo("Status", "ProcessoChamado", "Where ProcessoChamado_id = " + processo.Id));
             Assert.Equal("5101", AlimentaObjetos.GetBuscaCampo("Analise", "ProcessoChamado", "Where ProcessoChamado_id = " + processo.Id));
-            var configuracoes = new ControlaBases.Properties.Settings();
-            var ar = new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(configuracoes.UrlMovidesk + "tickets?token=" + configuracoes.TokenMovidesk + "&id=5101");
-            Assert.Contains("Base: " + processo.Base.Nome, ar);
+            var ar = new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(enderecoAr);
+            Assert.Contains("Base: " + processo.Base.Nome + "\"", ar);
 
             Controle.RetornaDesenvolvimento(processo, 1);
 

@@ -59,9 +59,8 @@ namespace ControlaBases.Classes
 
                 listaTickets = JsonConvert.DeserializeObject<List<TicketMovidesk>>(response.Content);
                                 
-                // Sorting throws when a ticket has no clients, because Clientes[0] does not exist;
-                // the catch rethrows it.
-                return Task.FromResult(listaTickets.OrderBy(t => t.Clientes[0].Nome).ToList());
+                // A ticket with no clients sorts first, with no name.
+                return Task.FromResult(listaTickets.OrderBy(t => t.Clientes?.FirstOrDefault()?.Nome).ToList());
             }
             catch (Exception ex) { throw new Exception(ex.Message); }
         }
@@ -425,9 +424,9 @@ namespace ControlaBases.Classes
                     {
                         string valorExistente = (string)token.SelectToken("value");
 
-                        // The placeholder text means the field is still empty, so it is replaced
-                        // instead of prefixed.
-                        if (valorExistente.Equals(observEmBranco))
+                        // The placeholder text or a null value means the field is still empty, so
+                        // it is replaced instead of prefixed.
+                        if (valorExistente == null || valorExistente.Equals(observEmBranco))
                         {
                             // A field whose value is null has no value token, so this call throws.
                             token.SelectToken("value").Replace(materialSuporte);
