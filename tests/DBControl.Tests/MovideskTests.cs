@@ -19,6 +19,11 @@ namespace DBControl.Tests
             Assert.Equal("Aguardando cliente", _servico.BuscarStatusTicket(5002).Result);
             Assert.Equal("Em atendimento", _servico.BuscarStatusTicket(5001).Result);
             Assert.ThrowsAny<Exception>(() => _servico.BuscarStatusTicket(999999).Result);
+
+            // A refused token: the error object is no list of tickets, nor a ticket.
+            var recusado = new MovideskService(Configuracoes.UrlMovidesk, "token-vencido");
+            Assert.Empty(recusado.BuscarTicketsAvalicaoPendente(new DateTime(2026, 12, 1), "1001").Result);
+            Assert.Contains("Não foi possível obter o status", Assert.ThrowsAny<Exception>(() => recusado.BuscarStatusTicket(5002).Result).GetBaseException().Message);
         }
 
         [Fact]

@@ -42,9 +42,9 @@ namespace DBControl.Application.Services
             {
                 var data = GetData(url);
 
-                // The error path is taken only when the status is not OK and the body is also not
-                // valid JSON; a non-OK response carrying a JSON body is still deserialized.
-                if (data.StatusCode != HttpStatusCode.OK && !IsValidJson(data.Content))
+                // The error path is taken when the status is not OK or the body is not valid JSON,
+                // so an error object is never read as a list.
+                if (data.StatusCode != HttpStatusCode.OK || !IsValidJson(data.Content))
                 {
                     return Task.FromResult(tickets.AsEnumerable());
                 }
@@ -74,7 +74,7 @@ namespace DBControl.Application.Services
 
             List<ClienteMovidesk> tickets = new List<ClienteMovidesk>();
 
-            if (data.StatusCode != HttpStatusCode.OK && !IsValidJson(data.Content))
+            if (data.StatusCode != HttpStatusCode.OK || !IsValidJson(data.Content))
             {
                 // The list is always empty here, so this returns null; callers get null both when
                 // no active person matches and when the request fails.
@@ -94,7 +94,7 @@ namespace DBControl.Application.Services
             {
                 var data = GetData(url);
 
-                if (data.StatusCode != HttpStatusCode.OK && !IsValidJson(data.Content))
+                if (data.StatusCode != HttpStatusCode.OK || !IsValidJson(data.Content))
                 {
                     throw new Exception($"Não foi possível obter o status do ticket {idTicket} na movidesk, tente novamente");
                 }
@@ -127,7 +127,7 @@ namespace DBControl.Application.Services
             {
                 var data = GetData(url);
 
-                if (data.StatusCode != HttpStatusCode.OK && !IsValidJson(data.Content))
+                if (data.StatusCode != HttpStatusCode.OK || !IsValidJson(data.Content))
                 {
                     return Task.FromResult(tickets.AsEnumerable());
                 }
@@ -161,7 +161,7 @@ namespace DBControl.Application.Services
 
             List<TicketMovidesk> tickets = new List<TicketMovidesk>();
 
-            if (data.StatusCode != HttpStatusCode.OK && !IsValidJson(data.Content))
+            if (data.StatusCode != HttpStatusCode.OK || !IsValidJson(data.Content))
             {
                 return Task.FromResult(tickets.AsEnumerable());
             }
