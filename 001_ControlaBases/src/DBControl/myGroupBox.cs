@@ -43,8 +43,10 @@ namespace DBControl
             textRect.Height = tSize.Height;
             // The background fill hides the border behind the caption. The caption starts 6 pixels
             // from the left edge.
-            e.Graphics.FillRectangle(new SolidBrush(BackColor), textRect);
-            e.Graphics.DrawString(Text, Font, new SolidBrush(ForeColor), textRect);
+            using (SolidBrush fundo = new SolidBrush(BackColor))
+                e.Graphics.FillRectangle(fundo, textRect);
+            using (SolidBrush texto = new SolidBrush(ForeColor))
+                e.Graphics.DrawString(Text, Font, texto, textRect);
         }
     }
 }

@@ -111,10 +111,10 @@ namespace ControlaBases.Classes
             _algorithm.Key = key;
             SetIV();
 
-            var encryptor = _algorithm.CreateEncryptor();
+            using var encryptor = _algorithm.CreateEncryptor();
 
-            MemoryStream memoryStream = new();
-            CryptoStream cryptoStream = new(memoryStream, encryptor, CryptoStreamMode.Write);
+            using MemoryStream memoryStream = new();
+            using CryptoStream cryptoStream = new(memoryStream, encryptor, CryptoStreamMode.Write);
             cryptoStream.Write(plainText, 0, plainText.Length);
             cryptoStream.FlushFinalBlock();
             byte[] cipherTextBytes = memoryStream.ToArray();
@@ -128,12 +128,12 @@ namespace ControlaBases.Classes
             _algorithm.Key = key;
             SetIV();
 
-            var decryptor = _algorithm.CreateDecryptor();
+            using var decryptor = _algorithm.CreateDecryptor();
             try
             {
-                MemoryStream memoryStream = new(cipherText, 0, cipherText.Length);
-                CryptoStream cryptoStream = new(memoryStream, decryptor, CryptoStreamMode.Read);
-                StreamReader streamReader = new(cryptoStream);
+                using MemoryStream memoryStream = new(cipherText, 0, cipherText.Length);
+                using CryptoStream cryptoStream = new(memoryStream, decryptor, CryptoStreamMode.Read);
+                using StreamReader streamReader = new(cryptoStream);
                 return streamReader.ReadToEnd();
             }
             catch

@@ -75,7 +75,7 @@ namespace ControlaBases.Classes
                 dataTable.Columns.Add("AR");
                 dataTable.Columns.Add("Ticket");
                 dataTable.Columns.Add("Cliente");
-                dataTable.Columns.Add("EncerramentoAR");
+                dataTable.Columns.Add("EncerramentoAR", typeof(DateTime));
 
                 RestClient clientMovidesk = new RestClient(_urlApiMovidesk);                
                 RestRequest requestMovidesk = new RestRequest($"tickets?token={_tokenApiMovidesk}" +
@@ -112,8 +112,7 @@ namespace ControlaBases.Classes
                     { dataTable.Rows.Add(dataRow);  }                                       
                 }                
 
-                // Sorts the text column, since it was added without a type, so dates order by
-                // their string form.
+                // The column holds dates, so the rows sort by closing time.
                 dataTable.DefaultView.Sort = "EncerramentoAR";
 
                 return dataTable.DefaultView.ToTable();

@@ -701,8 +701,10 @@ namespace ControlaBases.Views
                         // straight onto the bar and DoEvents lets the form repaint, because this
                         // loop runs on the UI thread.
                         int progresso = Convert.ToInt32(Convert.ToDouble(formProgresso.pbProgresso.Value) / Convert.ToDouble(formProgresso.pbProgresso.Maximum) * 100);
-                        formProgresso.pbProgresso.CreateGraphics().DrawString(progresso.ToString() + "%", new Font("Microsoft Sans Serif", (float)9, FontStyle.Regular), Brushes.Black,
-                            new PointF(formProgresso.pbProgresso.Width / 2 - 10, formProgresso.pbProgresso.Height / 2 - 7));
+                        using (Graphics grafico = formProgresso.pbProgresso.CreateGraphics())
+                        using (Font fonte = new Font("Microsoft Sans Serif", (float)9, FontStyle.Regular))
+                            grafico.DrawString(progresso.ToString() + "%", fonte, Brushes.Black,
+                                new PointF(formProgresso.pbProgresso.Width / 2 - 10, formProgresso.pbProgresso.Height / 2 - 7));
                         Application.DoEvents();
                     }
                     // The progress form is closed only after the last row. An exception inside the

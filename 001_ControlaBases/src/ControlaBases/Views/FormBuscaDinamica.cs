@@ -168,7 +168,9 @@ namespace ControlaBases.Views
                     int num = Convert.ToInt32((double)form.pbProgresso.Value / (double)form.pbProgresso.Maximum * 100.0);
                     // Text drawn through CreateGraphics is not kept by the control, so the next
                     // repaint of the bar erases it.
-                    form.pbProgresso.CreateGraphics().DrawString(num.ToString() + "%", new System.Drawing.Font("Microsoft Sans Serif", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0), System.Drawing.Brushes.Black, (float)(form.pbProgresso.Width / 2 - 10), (float)(form.pbProgresso.Height / 2 - 7));
+                    using (System.Drawing.Graphics grafico = form.pbProgresso.CreateGraphics())
+                    using (System.Drawing.Font fonte = new System.Drawing.Font("Microsoft Sans Serif", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0))
+                        grafico.DrawString(num.ToString() + "%", fonte, System.Drawing.Brushes.Black, (float)(form.pbProgresso.Width / 2 - 10), (float)(form.pbProgresso.Height / 2 - 7));
                     TreeNode treeNode = new TreeNode();
                     treeNode.Text = dataRow["TABLE_NAME"].ToString();
                     // Reassigning tabela does not disturb the outer loop, because foreach already

@@ -199,12 +199,14 @@ namespace ControlaBases.Views
                     int qtdMB = 0;
                     try
                     {
-                        // If the setting is missing or not a whole number, qtdMB stays 0 and
-                        // SHRINKFILE gets a target size of 0 MB.
+                        // If the setting is missing or not a whole number, no log is shrunk.
                         qtdMB = Convert.ToInt32(AlimentaObjetos.GetBuscaCampo("Campo1", "DadoEntidade", "Where Entidade_id = 2 and Descricao = 'Quantidade Manter Log Banco'").Trim());
                     }
                     catch
                     {
+                        Alert.Atencao("Informe a Quantidade de Log a Manter nas Configurações!");
+                        btRemoverLogs.Enabled = true;
+                        return;
                     }
 
                     // Lists only bases named by processoChamado rows whose status isn't 'F' and
@@ -254,7 +256,9 @@ namespace ControlaBases.Views
                         // Convert.ToInt32 rounds halves to even, e.g. 1 of 8 gives 12.5, shown as
                         // 12, and 3 of 8 gives 37.5, shown as 38.
                         int porcentagem = Convert.ToInt32((Convert.ToDouble(FProgresso.pbProgresso.Value) / Convert.ToDouble(FProgresso.pbProgresso.Maximum)) * 100);
-                        FProgresso.pbProgresso.CreateGraphics().DrawString(porcentagem.ToString() + "%", new System.Drawing.Font("Microsoft Sans Serif", 9, System.Drawing.FontStyle.Regular), System.Drawing.Brushes.Black, new System.Drawing.PointF(FProgresso.pbProgresso.Width / 2 - 10, FProgresso.pbProgresso.Height / 2 - 7));
+                        using (System.Drawing.Graphics grafico = FProgresso.pbProgresso.CreateGraphics())
+                        using (System.Drawing.Font fonte = new System.Drawing.Font("Microsoft Sans Serif", 9, System.Drawing.FontStyle.Regular))
+                            grafico.DrawString(porcentagem.ToString() + "%", fonte, System.Drawing.Brushes.Black, new System.Drawing.PointF(FProgresso.pbProgresso.Width / 2 - 10, FProgresso.pbProgresso.Height / 2 - 7));
                         FProgresso.BringToFront();
                         // The loop runs on the UI thread, so pumping messages here lets the
                         // progress form repaint.

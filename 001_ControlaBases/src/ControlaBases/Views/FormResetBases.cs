@@ -648,7 +648,10 @@ namespace ControlaBases.Views
                 if (QuantidadeCheckBoxAcoesEnabled() == 0)
                 {
                     if (Alert.Questao("Todos os processos já foram executados! Deseja encerrar?"))
+                    {
                         Close();
+                        return;
+                    }
                     else 
                     {
                         btnNovaConexao.Enabled = true;

@@ -72,9 +72,10 @@ namespace ControlaBases.Views
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any failure while reading the header closes the whole form.
+                // Any failure while reading the header is shown and closes the whole form.
+                Alert.Erro("Erro ao ler o Backup!\r\n" + ex.Message);
                 Close();
             }
 

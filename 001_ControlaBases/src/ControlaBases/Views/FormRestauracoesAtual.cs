@@ -72,8 +72,10 @@ namespace ControlaBases.Views
                             item.SubItems.Add(row["Campo1"].ToString());
                             item.SubItems.Add(row["Campo2"].ToString());
                             // Handles pending window messages between rows. A tick cannot re-enter
-                            // here because the timer is already stopped.
+                            // here because the timer is already stopped; a click that closed or hid
+                            // the form ends this pass, with the timer left stopped.
                             Application.DoEvents();
+                            if (!Visible) return;
                             // The host name from Campo3 is uppercased and has its quotes doubled
                             // so it fits inside the SQL literal. Each matching session adds
                             // percent and time cells. With no match, the row keeps only its three

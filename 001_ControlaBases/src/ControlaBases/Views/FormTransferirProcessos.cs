@@ -77,9 +77,10 @@ namespace ControlaBases.Views
                 cboBaseDestino.DataSource = dtBaseDestino;
                 cboBaseDestino.DisplayMember = "Base";
                 cboBaseDestino.ValueMember = "Base_id";
-                // Starts with no destination selected, so the user has to pick one.
-                cboBaseDestino.SelectedIndex = -1;
+                // Starts with no destination selected, so the user has to pick one; the new
+                // binding context would select the first entry, so it comes first.
                 cboBaseDestino.BindingContext = new BindingContext();
+                cboBaseDestino.SelectedIndex = -1;
             }
             catch (Exception ex)
             {

@@ -160,10 +160,10 @@ namespace ControlaBases.Views
                     codProgramador = 0;
                     nomeProgramador = "";
 
-                    txtDescricaoAR.Text = dr["DescricaoAR"].DefaultString("").Replace("\n", Environment.NewLine).Replace("\r", Environment.NewLine);
-                    txtCriterioAR.Text = dr["CriterioAR"].DefaultString("").Replace("\n", Environment.NewLine).Replace("\r", Environment.NewLine);
-                    txtParecerAnalise.Text = dr["ParecerAnalise"].DefaultString("").Replace("\n", Environment.NewLine).Replace("\r", Environment.NewLine);
-                    txtParecerDesenvolvimento.Text = dr["ParecerDesenvolvimento"].DefaultString("").Replace("\n", Environment.NewLine).Replace("\r", Environment.NewLine).DefaultString("");
+                    txtDescricaoAR.Text = dr["DescricaoAR"].DefaultString("").Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", Environment.NewLine);
+                    txtCriterioAR.Text = dr["CriterioAR"].DefaultString("").Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", Environment.NewLine);
+                    txtParecerAnalise.Text = dr["ParecerAnalise"].DefaultString("").Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", Environment.NewLine);
+                    txtParecerDesenvolvimento.Text = dr["ParecerDesenvolvimento"].DefaultString("").Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", Environment.NewLine).DefaultString("");
                     // When the analyst is rated, the development opinion box shows a fixed text
                     // instead of the stored opinion.
                     txtParecerDesenvolvimento.Text = avaliandoProgramador ? txtParecerDesenvolvimento.Text : "(Solucionado na Avaliação)";

@@ -37,9 +37,16 @@ namespace ControlaBases.Views
             _controller = controller;
         }
 
-        private void UCAvalicoesPendentes_Load(object sender, EventArgs e)
+        private async void UCAvalicoesPendentes_Load(object sender, EventArgs e)
         {
-            IniciarComponentes();
+            try
+            {
+                await IniciarComponentes();
+            }
+            catch (Exception ex)
+            {
+                Alert.Erro("Erro ao carregar as Avaliações Pendentes!\r\n" + ex.Message);
+            }
         }
 
         private async Task IniciarComponentes()
@@ -130,8 +137,8 @@ namespace ControlaBases.Views
 
             if (codAr > 0)
             {
-                UCAvaliacaoAR ucAvalicaoAr = new UCAvaliacaoAR { CodAR = codAr };
-                ucAvalicaoAr.ShowDialog();
+                using (UCAvaliacaoAR ucAvalicaoAr = new UCAvaliacaoAR { CodAR = codAr })
+                    ucAvalicaoAr.ShowDialog();
 
                 // Reloads after the dialog closes so the list reflects the evaluation just made.
                 PreencherListaArPendentes();
