@@ -347,7 +347,8 @@ namespace ControlaBases.Classes
                         }
                     }
 
-                    // Any non-empty body of an OK reply counts as a match; an error counts as not closed.
+                    // Any non-empty body of an OK reply counts as a match; an error counts as not
+                    // closed.
                     return response.StatusCode == System.Net.HttpStatusCode.OK && !response.Content.Equals("[]");
                 }
                 else
