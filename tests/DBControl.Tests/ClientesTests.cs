@@ -30,6 +30,20 @@ namespace DBControl.Tests
 
         private static string Mensagem(FormEventosSql editor) => Privado.Campo<RichTextBox>(editor, "txtMensagens").Text;
 
+        // Runs passos in the query builder that the editor's button opens, once its tables are
+        // listed; returns what failed there (the builder is then closed).
+        private static Exception BuscaDinamica(FormEventosSql editor, Action<FormBuscaDinamica> passos)
+        {
+            Exception falha = null;
+            using (Privado.Quando<FormBuscaDinamica>(f => f.Visible && Privado.Campo<TreeView>(f, "tvTabelas").Nodes.Count > 0 && !System.Windows.Forms.Application.OpenForms.OfType<FormProgresso>().Any(), busca =>
+            {
+                try { passos(busca); }
+                catch (Exception e) { falha = e; busca.Close(); }
+            }))
+                Privado.Chamar(editor, "btBuscaDinamica_Click");
+            return falha;
+        }
+
         // A column's values in a database, read on the master connection.
         private static string[] Valores(string banco, string sql) =>
             AlimentaObjetos.GetBuscaDinamicaBases(sql.Replace("dbo.", "[" + banco + "].dbo.")).Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
@@ -75,12 +89,10 @@ namespace DBControl.Tests
         [Fact]
         public void BuscaDinamicaDeDuasTabelasUnidasComCondicaoTrazAsLinhasCertasNoEditor()
         {
-            Exception falha = null;
             using (var mensagens = new Mensagens())
             using (var editor = AbrirEditor())
-            using (Privado.Quando<FormBuscaDinamica>(f => f.Visible && Privado.Campo<TreeView>(f, "tvTabelas").Nodes.Count > 0 && !System.Windows.Forms.Application.OpenForms.OfType<FormProgresso>().Any(), busca =>
             {
-                try
+                Assert.Null(BuscaDinamica(editor, busca =>
                 {
                     TreeNode No(string arvore, string tabela, string campo = null)
                     {
@@ -102,13 +114,7 @@ namespace DBControl.Tests
                     Privado.Chamar(busca, "btCondicoesOk_Click");
 
                     Privado.Chamar(busca, "btGerarCodigo_Click");
-                }
-                catch (Exception e) { falha = e; busca.Close(); }
-            }))
-            {
-                Privado.Chamar(editor, "btBuscaDinamica_Click");
-
-                Assert.Null(falha);
+                }));
                 Assert.Empty(mensagens.Legendas);
                 Assert.Equal("SELECT  Clientes.Nome, Empresas.RazãoSocial FROM  Clientes, Empresas WHERE Clientes.Empresa = Empresas.CodEmpresa and Empresas.RazãoSocial like '%Exemplo Ltda%'", editor.txtSql.Text, ignoreCase: true);
                 var grade = Grades(editor).Single();
@@ -122,12 +128,10 @@ namespace DBControl.Tests
         public void BuscaDinamicaDeUmDiaTrazAsHorasDoDiaEIgnoraDataInexistente()
         {
             var emissao = (DateTime)AlimentaObjetos.GetBuscaDinamicaBases("select Emissão from [Service].dbo.Orçamentos where CodOrçamento = 1").Rows[0][0];
-            Exception falha = null;
             using (var mensagens = new Mensagens())
             using (var editor = AbrirEditor())
-            using (Privado.Quando<FormBuscaDinamica>(f => f.Visible && Privado.Campo<TreeView>(f, "tvTabelas").Nodes.Count > 0 && !System.Windows.Forms.Application.OpenForms.OfType<FormProgresso>().Any(), busca =>
             {
-                try
+                Assert.Null(BuscaDinamica(editor, busca =>
                 {
                     TreeNode No(string arvore) => Privado.Campo<TreeView>(busca, arvore).Nodes.Cast<TreeNode>().Single(n => n.Text == "Orçamentos").Nodes.Cast<TreeNode>().Single(n => n.Text == "Emissão");
                     No("tvTabelas").Checked = true;
@@ -143,13 +147,7 @@ namespace DBControl.Tests
                     Assert.Empty(Privado.Campo<ListView>(busca, "listaCondicoes").Items);
                     Condicao(emissao.ToString("dd/MM/yyyy"));
                     Privado.Chamar(busca, "btGerarCodigo_Click");
-                }
-                catch (Exception e) { falha = e; busca.Close(); }
-            }))
-            {
-                Privado.Chamar(editor, "btBuscaDinamica_Click");
-
-                Assert.Null(falha);
+                }));
                 Assert.Empty(mensagens.Legendas);
                 Assert.Equal("Linhas: 1", Grades(editor).Single().lbLinhas.Text);
             }
