@@ -40,7 +40,8 @@ namespace DBControl.Tests
             Assert.IsType<UsuarioSenhaInvalidoException>(Falha(Sessao.EmailAdmin, "errada"));
 
             // Each try connects again and gives the connections of the one before back: with the
-            // pools' idle connections closed, the server keeps only those in use.
+            // pools' idle connections closed, the server keeps only those in use (a connection
+            // left by an earlier test may close meanwhile, so the count may fall, never rise).
             var login = new FormLogin(new Controller(new Form(), new Panel()));
             int Sessoes()
             {
@@ -52,7 +53,7 @@ namespace DBControl.Tests
             var sessoes = Sessoes();
             for (int i = 0; i < 3; i++)
                 Assert.ThrowsAny<Exception>(() => login.Autenticar(Sessao.EmailAdmin, "errada").Result);
-            Assert.Equal(sessoes, Sessoes());
+            Assert.InRange(Sessoes(), 0, sessoes);
         }
 
         [Fact]
