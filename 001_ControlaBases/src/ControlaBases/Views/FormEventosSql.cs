@@ -80,33 +80,33 @@ namespace ControlaBases.Views
                 // boxes checked the filter matches table OR column, otherwise AND, so filter "cli"
                 // with only Tabelas checked keeps tables whose name contains "cli". GROUP BY
                 // returns each table once.
-                using (DataTable getBuscaDinamicaBancos = FormEventosSql.getBuscaDinamicaBancos("SELECT Table_Name FROM INFORMATION_SCHEMA.Columns WHERE (Table_Name LIKE '%" + (this.cbFiltroTabelas.Checked ? filtroSeguro : "") + "%' " + ((this.cbFiltroTabelas.Checked && this.cbFintroCampos.Checked) ? "OR" : "AND") + " column_name LIKE '%" + (this.cbFintroCampos.Checked ? filtroSeguro : "") + "%') GROUP BY Table_Name Order By Table_name", this.nomeBanco))
+                using (DataTable tabelas = FormEventosSql.getBuscaDinamicaBancos("SELECT Table_Name FROM INFORMATION_SCHEMA.Columns WHERE (Table_Name LIKE '%" + (this.cbFiltroTabelas.Checked ? filtroSeguro : "") + "%' " + ((this.cbFiltroTabelas.Checked && this.cbFintroCampos.Checked) ? "OR" : "AND") + " column_name LIKE '%" + (this.cbFintroCampos.Checked ? filtroSeguro : "") + "%') GROUP BY Table_Name Order By Table_name", this.nomeBanco))
                 {
                     this.pbCarregando.Visible = true;
                     this.lbCE.Visible = true;
                     this.pbCarregando.Value = 0;
                     // The maximum is the table count, so the bar fills exactly when the last table
                     // node is added.
-                    this.pbCarregando.Maximum = getBuscaDinamicaBancos.Rows.Count;
+                    this.pbCarregando.Maximum = tabelas.Rows.Count;
                     this.pbCarregando.Width = this.trwEsquena.Width - 35;
                     this.lbCE.Width = this.trwEsquena.Width - 35;
                     this.lbCE.Refresh();
-                    foreach (DataRow row in getBuscaDinamicaBancos.Rows)
+                    foreach (DataRow row in tabelas.Rows)
                     {
-                        TreeNode value = new TreeNode();
-                        value.Text = row["Table_Name"].ToString();
-                        value.ImageIndex = 0;
+                        TreeNode noTabela = new TreeNode();
+                        noTabela.Text = row["Table_Name"].ToString();
+                        noTabela.ImageIndex = 0;
                         // Runs one extra query per table to load its columns.
-                        foreach (DataRow row2 in FormEventosSql.getBuscaDinamicaBancos("SELECT Column_Name, Data_Type, Character_Maximum_length FROM INFORMATION_SCHEMA.Columns WHERE Table_name = '" + value.Text.Replace("'", "''") + "' ORDER BY column_name", this.nomeBanco).Rows)
+                        foreach (DataRow row2 in FormEventosSql.getBuscaDinamicaBancos("SELECT Column_Name, Data_Type, Character_Maximum_length FROM INFORMATION_SCHEMA.Columns WHERE Table_name = '" + noTabela.Text.Replace("'", "''") + "' ORDER BY column_name", this.nomeBanco).Rows)
                         {
                             // Column text has the form "Nome (varchar(50))", or "Id (int())" when
                             // there is no length. The double-click handler relies on the first '('
                             // to cut out the name.
-                            value.Nodes.Add(row2["Column_Name"].ToString() + " (" + row2["Data_Type"].ToString() + "(" + row2["Character_Maximum_length"].ToString() + "))").ImageIndex = 1;
+                            noTabela.Nodes.Add(row2["Column_Name"].ToString() + " (" + row2["Data_Type"].ToString() + "(" + row2["Character_Maximum_length"].ToString() + "))").ImageIndex = 1;
                         }
                         // Tables use image 0 and columns image 1. AfterSelect copies this index so
                         // a selected node keeps its icon.
-                        this.trwEsquena.Nodes.Add(value);
+                        this.trwEsquena.Nodes.Add(noTabela);
                         this.pbCarregando.Value++;
                     }
                 }
@@ -191,44 +191,45 @@ namespace ControlaBases.Views
                         this.listaForms[i].form.Close();
                     }
                     this.listaForms = new List<formsEscravos>();
-                    string text = "";
+                    string textoSql = "";
                     if (sqlParam == "")
                     {
                         if (this.txtSql.SelectedText != "")
                         {
-                            text = this.txtSql.SelectedText;
+                            textoSql = this.txtSql.SelectedText;
                         }
                         else
                         {
-                            text = this.txtSql.Text;
+                            textoSql = this.txtSql.Text;
                         }
                     }
                     else
                     {
-                        text = sqlParam;
+                        textoSql = sqlParam;
                     }
                     // Every ';' starts a new statement, so a trailing ';' leaves an empty last
                     // piece.
-                    string[] array = text.Split(new char[]
+                    string[] comandos = textoSql.Split(new char[]
                     {
                         ';'
                     });
-                    // num counts the non-blank pieces and sets each grid's height. For "select 1;
-                    // select 2;" there are 3 pieces and num is 2.
-                    int num = array.Length;
-                    for (int j = 0; j < array.Length; j++)
+                    // quantidadeComandos counts the non-blank pieces and sets each grid's
+                    // height. For "select 1; select 2;" there are 3 pieces and
+                    // quantidadeComandos is 2.
+                    int quantidadeComandos = comandos.Length;
+                    for (int j = 0; j < comandos.Length; j++)
                     {
-                        string text2 = array[j];
-                        if (text2.Trim() == "")
+                        string comando = comandos[j];
+                        if (comando.Trim() == "")
                         {
-                            num--;
+                            quantidadeComandos--;
                         }
                     }
-                    int num2 = 0;
+                    int vaziosPulados = 0;
                     this.txtMensagens.Text = "";
                     this.txtMensagens.ForeColor = Color.Black;
-                    string textoSemQuebras = text.Replace("\n", "");
-                    for (int k = 0; k < array.Length; k++)
+                    string textoSemQuebras = textoSql.Replace("\n", "");
+                    for (int k = 0; k < comandos.Length; k++)
                     {
                         // Tests the start of the whole text, not each piece. If the text starts
                         // with "select" (any case), every piece is read as a query. Otherwise
@@ -237,22 +238,23 @@ namespace ControlaBases.Views
                         {
                             try
                             {
-                                string text2 = array[k];
-                                if (text2.Trim() != "")
+                                string comando = comandos[k];
+                                if (comando.Trim() != "")
                                 {
-                                    // num2 counts the empty pieces skipped so far, so grids stack
-                                    // with no gaps. With an area 537 high and num 2, each grid
-                                    // gets 268 and the second starts at 268.
-                                    int num3 = this.gbAreaResultado.Size.Height / num * (k - num2);
-                                    using (DataTable getBuscaDinamicaBancos = FormEventosSql.getBuscaDinamicaBancos(array[k].Replace("\n", " "), this.nomeBanco))
+                                    // vaziosPulados counts the empty pieces skipped so far, so
+                                    // grids stack with no gaps. With an area 537 high and
+                                    // quantidadeComandos 2, each grid gets 268 and the second
+                                    // starts at 268.
+                                    int topo = this.gbAreaResultado.Size.Height / quantidadeComandos * (k - vaziosPulados);
+                                    using (DataTable resultado = FormEventosSql.getBuscaDinamicaBancos(comandos[k].Replace("\n", " "), this.nomeBanco))
                                     {
                                         FormResultadoSql formResultadoSql = new FormResultadoSql();
-                                        formResultadoSql.listaResultadoBusca.DataSource = getBuscaDinamicaBancos;
+                                        formResultadoSql.listaResultadoBusca.DataSource = resultado;
                                         formResultadoSql.listaResultadoBusca.Refresh();
-                                        formResultadoSql.Height = this.gbAreaResultado.Size.Height / num;
+                                        formResultadoSql.Height = this.gbAreaResultado.Size.Height / quantidadeComandos;
                                         formResultadoSql.Width = this.gbAreaResultado.Size.Width;
-                                        formResultadoSql.Top = num3;
-                                        formResultadoSql.lbLinhas.Text = "Linhas: " + getBuscaDinamicaBancos.Rows.Count.ToString();
+                                        formResultadoSql.Top = topo;
+                                        formResultadoSql.lbLinhas.Text = "Linhas: " + resultado.Rows.Count.ToString();
                                         // A form must stop being top-level before it can be added
                                         // to another control's Controls.
                                         formResultadoSql.TopLevel = false;
@@ -270,7 +272,7 @@ namespace ControlaBases.Views
                                 }
                                 // Reached only for an empty piece, so it moves later grids up one
                                 // slot.
-                                num2++;
+                                vaziosPulados++;
                                 continue;
                             }
                             catch (Exception ex)
@@ -299,12 +301,12 @@ namespace ControlaBases.Views
                         // statement's result.
                         try
                         {
-                            string text2 = array[k];
-                            if (text2 != "")
+                            string comando = comandos[k];
+                            if (comando != "")
                             {
-                                int num4 = this.executaSql(array[k], this.nomeBanco);
+                                int linhasAfetadas = this.executaSql(comandos[k], this.nomeBanco);
                                 this.tcSql.SelectedTab = this.tbMensagens;
-                                this.txtMensagens.Text = this.txtMensagens.Text + "Executado com Sucesso! " + num4.ToString() + " Linhas Afetadas \n";
+                                this.txtMensagens.Text = this.txtMensagens.Text + "Executado com Sucesso! " + linhasAfetadas.ToString() + " Linhas Afetadas \n";
                                 this.txtMensagens.ForeColor = Color.Blue;
                             }
                         }
@@ -361,14 +363,14 @@ namespace ControlaBases.Views
                 this.eventoBtExecutar("Select * From " + this.trwEsquena.SelectedNode.Text);
                 return;
             }
-            string text = this.trwEsquena.SelectedNode.Text.Split(new char[]
+            string nomeColuna = this.trwEsquena.SelectedNode.Text.Split(new char[]
             {
                 '('
             })[0];
             this.eventoBtExecutar(string.Concat(new string[]
             {
                 "Select ",
-                text,
+                nomeColuna,
                 " From ",
                 this.trwEsquena.SelectedNode.Parent.Text
             }));
@@ -427,11 +429,11 @@ namespace ControlaBases.Views
             {
                 // Lines are read back and joined with "\r".
                 StreamReader streamReader = new StreamReader(this.ofBuscaBanco.FileName ?? "", Encoding.Default);
-                string text = "";
+                string linha = "";
                 this.txtSql.Text = "";
-                while ((text = streamReader.ReadLine()) != null)
+                while ((linha = streamReader.ReadLine()) != null)
                 {
-                    this.txtSql.Text = this.txtSql.Text + text + "\r";
+                    this.txtSql.Text = this.txtSql.Text + linha + "\r";
                 }
                 AlimentaObjetos.eventoAlterarCores(this.txtSql);
                 streamReader.Dispose();
