@@ -683,8 +683,7 @@ namespace ControlaBases.Views
                         // Validar arrives as the text produced by the outer query, not as a bit.
                         bool validar = row["Validar"].ToString() == "SIM" ? true : false;
 
-                        ListViewItem lvi = new ListViewItem();
-                        lvi = listaResultados.Items.Add(row["Id"].ToString());
+                        ListViewItem lvi = listaResultados.Items.Add(row["Id"].ToString());
                         lvi.SubItems.Add(row["Empresa"].ToString().PadLeft(4, '0'));
                         lvi.SubItems.Add(row["Unidade"].ToString().PadLeft(4, '0'));
                         lvi.SubItems.Add(validar ? "SIM" : "NÃO");
@@ -740,7 +739,7 @@ namespace ControlaBases.Views
                     combo = new ComboItem()
                     {
                         Value = row["CodUnidade"].ToString(),
-                        Text = row["CodUnidade"].ToString().ToString().PadLeft(4, '0') + " - " + row["Unidade"].ToString()
+                        Text = row["CodUnidade"].ToString().PadLeft(4, '0') + " - " + row["Unidade"].ToString()
                     };
                     itens.Add(combo);
                 }
@@ -871,12 +870,12 @@ namespace ControlaBases.Views
                 SaveFileDialog salvarArquivo = new SaveFileDialog();
                 salvarArquivo.Filter = "Arquivo CSV (*.csv)|*.csv";
                 salvarArquivo.RestoreDirectory = true;
-                string pasta = "";
+                string arquivo = "";
 
                 if (salvarArquivo.ShowDialog() == DialogResult.OK)
                 {
-                    pasta = salvarArquivo.FileName;
-                    if (!pasta.Equals(""))
+                    arquivo = salvarArquivo.FileName;
+                    if (!arquivo.Equals(""))
                     {
                         try
                         {
@@ -891,7 +890,7 @@ namespace ControlaBases.Views
                             lines.AddRange(valueLines);
                             // BigEndianUnicode writes UTF-16 big-endian with a byte order mark at
                             // the start of the file.
-                            File.WriteAllLines(pasta, lines, System.Text.Encoding.BigEndianUnicode);
+                            File.WriteAllLines(arquivo, lines, System.Text.Encoding.BigEndianUnicode);
 
                             ControlaBases.Classes.Alert.Informacao("Arquivo exportado com sucesso!");
                         }

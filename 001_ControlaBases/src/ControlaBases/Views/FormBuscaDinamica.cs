@@ -122,7 +122,7 @@ namespace ControlaBases.Views
         /// </summary>
         public string getBuscaCampoSqlServer(string campo, string tabela, string condicao, string complemento)
         {
-            string campos = "";
+            string valor = "";
             SqlConnection conn = Persist.ConnBasesDinamica(banco);
 
             string sql = @"Select " + complemento + " " + campo + " From " + tabela + " " + condicao;
@@ -133,18 +133,18 @@ namespace ControlaBases.Views
                     _tabela.Load(cmd.ExecuteReader());
                     foreach (DataRow row in _tabela.Rows)
                     {
-                        campos = Convert.ToString(row[campo]);
+                        valor = Convert.ToString(row[campo]);
                     }
                 }
             }
-            return campos;
+            return valor;
         }
 
         /// <summary>
         /// Fills tvTabelas with one node per table and one child per column, querying the columns
         /// table by table while a progress form is shown.
         /// </summary>
-        private void aliemntaListaSqlServer()
+        private void alimentaListaSqlServer()
         {
             FormProgresso form = new FormProgresso();
             try
@@ -165,12 +165,12 @@ namespace ControlaBases.Views
                     Application.DoEvents();
                     // Convert.ToInt32 rounds halves to even, so 1 of 8 (12.5) shows 12 and 3 of 8
                     // (37.5) shows 38.
-                    int num = Convert.ToInt32((double)form.pbProgresso.Value / (double)form.pbProgresso.Maximum * 100.0);
+                    int progresso = Convert.ToInt32((double)form.pbProgresso.Value / (double)form.pbProgresso.Maximum * 100.0);
                     // Text drawn through CreateGraphics is not kept by the control, so the next
                     // repaint of the bar erases it.
                     using (System.Drawing.Graphics grafico = form.pbProgresso.CreateGraphics())
                     using (System.Drawing.Font fonte = new System.Drawing.Font("Microsoft Sans Serif", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0))
-                        grafico.DrawString(num.ToString() + "%", fonte, System.Drawing.Brushes.Black, (float)(form.pbProgresso.Width / 2 - 10), (float)(form.pbProgresso.Height / 2 - 7));
+                        grafico.DrawString(progresso.ToString() + "%", fonte, System.Drawing.Brushes.Black, (float)(form.pbProgresso.Width / 2 - 10), (float)(form.pbProgresso.Height / 2 - 7));
                     TreeNode treeNode = new TreeNode();
                     treeNode.Text = dataRow["TABLE_NAME"].ToString();
                     // Reassigning tabela does not disturb the outer loop, because foreach already
@@ -204,7 +204,7 @@ namespace ControlaBases.Views
 
         private void FormBuscaDinamica_Load(object sender, EventArgs e)
         {
-            this.aliemntaListaSqlServer();
+            this.alimentaListaSqlServer();
             // listaCondicoes gets no columns in the designer. The fourth "Tipo" column has width
             // 0, which hides the type while keeping it as SubItems[3] for btGerarCodigo.
             this.listaCondicoes.Columns.Add("Tabela / Cammpo", 200, HorizontalAlignment.Left);
@@ -866,7 +866,7 @@ namespace ControlaBases.Views
             {
                 // Without a trailing "=", "<" or ">", the whole text must parse as Int32, since it
                 // becomes the lower end of a BETWEEN.
-                if (this.txtcondicaoDe.Text.Substring(this.txtcondicaoDe.Text.Length - 1, 1).ToString() != "=" && this.txtcondicaoDe.Text.Substring(this.txtcondicaoDe.Text.Length - 1, 1) != "<" && this.txtcondicaoDe.Text.Substring(this.txtcondicaoDe.Text.Length - 1, 1) != ">")
+                if (this.txtcondicaoDe.Text.Substring(this.txtcondicaoDe.Text.Length - 1, 1) != "=" && this.txtcondicaoDe.Text.Substring(this.txtcondicaoDe.Text.Length - 1, 1) != "<" && this.txtcondicaoDe.Text.Substring(this.txtcondicaoDe.Text.Length - 1, 1) != ">")
                 {
                     try
                     {
@@ -1028,7 +1028,7 @@ namespace ControlaBases.Views
 
         private void btBuscarTab_Click(object sender, EventArgs e)
         {
-            this.aliemntaListaSqlServer();
+            this.alimentaListaSqlServer();
         }
 
         /// <summary>

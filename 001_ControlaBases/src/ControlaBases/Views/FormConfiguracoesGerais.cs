@@ -74,8 +74,7 @@ namespace ControlaBases.Views
             {
                 if (fbdDbf.ShowDialog() == DialogResult.OK)
                 {
-                    string CaminhoDbfs = fbdDbf.SelectedPath;
-                    txtcaminhoBases.Text = CaminhoDbfs;
+                    txtcaminhoBases.Text = fbdDbf.SelectedPath;
                 }
             }
             catch (Exception ex)

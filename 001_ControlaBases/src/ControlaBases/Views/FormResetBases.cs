@@ -344,14 +344,14 @@ namespace ControlaBases.Views
         #region  ----------------- Métodos CheckBox Ações -----------------
 
         // Marcar ou desmarcar todas as Ações
-        private void AcoesCheckBoxChecked(bool enabled)
+        private void AcoesCheckBoxChecked(bool marcado)
         {
             // Acts only on direct CheckBox children of pnlAcoes; the text boxes and buttons there
             // are left alone.
             foreach (Control acoes in pnlAcoes.Controls)
             {
                 if (acoes is CheckBox)
-                    ((CheckBox)acoes).Checked = enabled;
+                    ((CheckBox)acoes).Checked = marcado;
             }
         }
         // Habilitar desabilitar as Ações
@@ -503,7 +503,7 @@ namespace ControlaBases.Views
                     string caminho;
                     // The folder sits at the root of the current directory's drive. For example,
                     // current directory "D:\Apps\Reset" gives "D:\Service Reset".
-                    string pasta = System.IO.Path.GetPathRoot(Environment.CurrentDirectory.ToString()) + "Service Reset";
+                    string pasta = System.IO.Path.GetPathRoot(Environment.CurrentDirectory) + "Service Reset";
 
                     // Only a missing root folder creates all seven subfolders and assigns every
                     // box. If the folder already exists, existing subfolders fill only the boxes

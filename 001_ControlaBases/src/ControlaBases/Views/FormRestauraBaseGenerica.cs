@@ -58,10 +58,10 @@ namespace ControlaBases.Views
                     sqlcomd.Parameters.AddWithValue("@disk", dir);
                     using (var tbl = new System.Data.DataTable())
                     {
-                        tbl.Load((System.Data.IDataReader)sqlcomd.ExecuteReader());
+                        tbl.Load(sqlcomd.ExecuteReader());
                         foreach (DataRow row in tbl.Rows)
                         {
-                            var dt = ((DataRow)row)["BackupFinishDate"].DefaultDateTime();
+                            var dt = row["BackupFinishDate"].DefaultDateTime();
                             // Only the first backup set's finish date is used. Day 7 of month 3
                             // gives "07_03_" followed by the four-digit year.
                             dataBackup = dt.ToString("dd") + "_" + dt.ToString("MM") + "_" + dt.ToString("yyyy");
@@ -86,7 +86,7 @@ namespace ControlaBases.Views
         private void BtnRestaurarGenerica_Click(object sender, EventArgs e)
         {
             string nomeBaseGenerica = TxtNomeBaseGenerica.Text.Trim();
-            string nomeBaseWind = TxtNomeBase.Text.Trim();
+            string nomeBanco = TxtNomeBase.Text.Trim();
             string caminhoBak = TxtDirBaseGenerica.Text.Trim();
             // When the box is hidden, as it is for users who are not administrators, automatic
             // deletion is always on.
@@ -107,7 +107,7 @@ namespace ControlaBases.Views
             }
 
             // Checks both the typed customer name and the built name.
-            if (nomeBaseGenerica.ToUpper() == "NENHUMA" || nomeBaseWind.ToUpper() == "NENHUMA")
+            if (nomeBaseGenerica.ToUpper() == "NENHUMA" || nomeBanco.ToUpper() == "NENHUMA")
             {
                 ControlaBases.Classes.Alert.Atencao("Não é possível restaurar uma base com o nome 'Nenhuma', palavra reservada!");
                 TxtNomeBaseGenerica.Text = "";
@@ -115,14 +115,14 @@ namespace ControlaBases.Views
                 return;
             }
 
-            if (nomeBaseGenerica.Contains(" ") || nomeBaseWind.Contains(" "))
+            if (nomeBaseGenerica.Contains(" ") || nomeBanco.Contains(" "))
             {
                 ControlaBases.Classes.Alert.Atencao("O nome da Base não pode conter espaços em branco!");
                 TxtNomeBaseGenerica.Focus();
                 return;
             }
 
-            if (nomeBaseGenerica == "" || nomeBaseWind == "")
+            if (nomeBaseGenerica == "" || nomeBanco == "")
             {
                 ControlaBases.Classes.Alert.Atencao("Informe o Nome da Base à ser Restaurada!");
                 TxtNomeBaseGenerica.Focus();
@@ -147,7 +147,7 @@ namespace ControlaBases.Views
 
             // Verifica se a Base esta atribuida a algum chamado não fechado
             if (Convert.ToInt32(AlimentaObjetos.GetBuscaCampo("Count (1) as qtde", "ProcessoChamado", "Where Status != 'F' and Base = '" + nomeBaseGenerica.Replace("'", "''") + "'")) > 0 ||
-                Convert.ToInt32(AlimentaObjetos.GetBuscaCampo("Count (1) as qtde", "ProcessoChamado", "Where Status != 'F' and Base = '" + nomeBaseWind.Replace("'", "''") + "'")) > 0)
+                Convert.ToInt32(AlimentaObjetos.GetBuscaCampo("Count (1) as qtde", "ProcessoChamado", "Where Status != 'F' and Base = '" + nomeBanco.Replace("'", "''") + "'")) > 0)
             {
                 Alert.Atencao("Não é possível restaurar a Base pois a mesma possuí vínculo(s) com processo(s) não Fechado(s)!");
                 return;
@@ -159,7 +159,7 @@ namespace ControlaBases.Views
                 AlimentaObjetos.ShowDialog(new FormRestauracoesAtual(_controller)
                 {
                     origem = "G",
-                    banco = nomeBaseWind,
+                    banco = nomeBanco,
                     caminhoBak = caminhoBak, 
                     excluirAutomaticamente = excluirAutomaticamente,
                     baseServWEB = ckBaseWEB.Checked
@@ -168,7 +168,7 @@ namespace ControlaBases.Views
             else
             {
                 Hide();
-                _controller.IniciaRestacaoGenerica(caminhoBak, nomeBaseWind, null, true, ckBaseWEB.Checked, excluirAutomaticamente);
+                _controller.IniciaRestacaoGenerica(caminhoBak, nomeBanco, null, true, ckBaseWEB.Checked, excluirAutomaticamente);
             }
 
             // The form closes on both branches.

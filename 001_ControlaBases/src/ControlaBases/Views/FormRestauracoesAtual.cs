@@ -67,8 +67,7 @@ namespace ControlaBases.Views
                     {
                         foreach (System.Data.DataRow row in Atividades.Rows)
                         {
-                            ListViewItem item = new ListViewItem();
-                            item = listaRestAtual.Items.Add(row["Descricao"].ToString());
+                            ListViewItem item = listaRestAtual.Items.Add(row["Descricao"].ToString());
                             item.SubItems.Add(row["Campo1"].ToString());
                             item.SubItems.Add(row["Campo2"].ToString());
                             // Handles pending window messages between rows. A tick cannot re-enter
@@ -84,24 +83,24 @@ namespace ControlaBases.Views
                             {
                                 // Stays 0 when the remaining time can't be converted, which shows
                                 // the waiting message below.
-                                double p = 0;
+                                double milissegundos = 0;
                                 try
                                 {
-                                    p = Convert.ToDouble(row2["tempo"]);
+                                    milissegundos = Convert.ToDouble(row2["tempo"]);
                                 }
                                 catch
                                 {
                                 }
 
                                 int horas, minutos, segundos;
-                                TimeSpan t = TimeSpan.FromMilliseconds(p);
+                                TimeSpan t = TimeSpan.FromMilliseconds(milissegundos);
                                 // Milliseconds to h/m/s with no cap on hours. For example, 3723000
                                 // ms gives 3723 s, shown as "01:02:03"; 90000 s shows as
                                 // "25:00:00".
-                                int seco = Convert.ToInt32(t.TotalSeconds);
-                                horas = (seco / 3600);
-                                minutos = ((seco - horas * 60 * 60) / 60);
-                                segundos = seco - (horas * 60 * 60) - (minutos * 60);
+                                int totalSegundos = Convert.ToInt32(t.TotalSeconds);
+                                horas = (totalSegundos / 3600);
+                                minutos = ((totalSegundos - horas * 60 * 60) / 60);
+                                segundos = totalSegundos - (horas * 60 * 60) - (minutos * 60);
 
                                 // Rounded up, so 42.1 shows as "43 %".
                                 item.SubItems.Add((Convert.ToInt32(Math.Ceiling(Convert.ToDouble(row2["porc"])))).ToString() + " %");

@@ -130,9 +130,7 @@ namespace ControlaBases.Views
         {
             try
             {
-                DataTable dataTable = new DataTable();
-
-                dataTable = MovideskTicket.AvaliarAR(codAR);
+                DataTable dataTable = MovideskTicket.AvaliarAR(codAR);
 
                 if (dataTable.Rows.Count > 0)
                 {

@@ -338,17 +338,17 @@ namespace ControlaBases.Views
 
                 int[] resultadosInfoBases = await _controller.BuscarInfoBasesGenericas(dias);
 
-                // Positions in the array are fixed: 0 is totalInativas, 1 is totalAInititar, 2 is
-                // totalAexcluir. With 10, 3 and 4, the prompt shows 7 to inactivate and 7 to
+                // Positions in the array are fixed: 0 is totalAInativar, 1 is totalAtivasAExcluir, 2 is
+                // totalInativasAExcluir. With 10, 3 and 4, the prompt shows 7 to inactivate and 7 to
                 // delete.
-                var totalInativas = resultadosInfoBases[0];
-                var totalAInititar = resultadosInfoBases[1];
-                var totalAexcluir = resultadosInfoBases[2];
-                if ((totalInativas + totalAexcluir + totalAInititar) > 0)
+                var totalAInativar = resultadosInfoBases[0];
+                var totalAtivasAExcluir = resultadosInfoBases[1];
+                var totalInativasAExcluir = resultadosInfoBases[2];
+                if ((totalAInativar + totalInativasAExcluir + totalAtivasAExcluir) > 0)
                 {
                     if (Alert.Questao($"Base(s) Genérica(s) restaurada(s) a mais de {dias} dias:\r\n" +
-                                      $"Serão inativadas: {totalInativas - totalAInititar}\r\n" +
-                                      $"Serão excluídas: {totalAexcluir + totalAInititar}\r\n" +
+                                      $"Serão inativadas: {totalAInativar - totalAtivasAExcluir}\r\n" +
+                                      $"Serão excluídas: {totalInativasAExcluir + totalAtivasAExcluir}\r\n" +
                                       "Deseja continuar?"))
                     {
                         // Inactivation must run before the query below, because that query only
