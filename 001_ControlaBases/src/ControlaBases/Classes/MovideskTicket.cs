@@ -86,10 +86,6 @@ namespace ControlaBases.Classes
                                                              "&$expand=parentTickets" +
                                                              ",clients($expand=organization)", Method.Get);
 
-                requestMovidesk.AddParameter("token", _tokenApiMovidesk, ParameterType.UrlSegment);
-                requestMovidesk.AddParameter("userId", idMovidesk, ParameterType.UrlSegment);
-                requestMovidesk.AddParameter("dateFilter", aPartirDe.ToString("yyyy-MM-dd"), ParameterType.UrlSegment);
-
                 RestResponse response = clientMovidesk.ExecuteAsync(requestMovidesk).Result;
                 
                 foreach (JToken token in JArray.Parse(response.Content))                
@@ -100,7 +96,7 @@ namespace ControlaBases.Classes
                     dataRow["Ticket"] = (string)token.SelectToken("parentTickets.[0].id");
                     dataRow["Cliente"] = (string)token.SelectToken("clients.[0].organization.businessName");
                     // Uses the client's own businessName when it has no organization name.
-                    dataRow["Cliente"] = (string)dataRow["Cliente"].DefaultString() == "" ? (string)token.SelectToken("clients.[0].businessName") : dataRow["Cliente"];
+                    dataRow["Cliente"] = dataRow["Cliente"].DefaultString() == "" ? (string)token.SelectToken("clients.[0].businessName") : dataRow["Cliente"];
                     // Shifts the API time back 3 hours to local time; a ticket without resolvedIn
                     // throws on this cast.
                     dataRow["EncerramentoAR"] = ((DateTime)token.SelectToken("resolvedIn")).AddHours(-3);
@@ -146,7 +142,7 @@ namespace ControlaBases.Classes
                 System.Data.DataRow dataRow = dataTable.NewRow();
                 dataRow["Ticket"] = (string)token.SelectToken("parentTickets.[0].id");
                 dataRow["NomeEmpresa"] = (string)token.SelectToken("clients.[0].organization.businessName");
-                dataRow["NomeEmpresa"] = (string)dataRow["NomeEmpresa"].DefaultString() == "" ? (string)token.SelectToken("clients.[0].businessName") : dataRow["NomeEmpresa"];
+                dataRow["NomeEmpresa"] = dataRow["NomeEmpresa"].DefaultString() == "" ? (string)token.SelectToken("clients.[0].businessName") : dataRow["NomeEmpresa"];
                 dataRow["IdAnalista"] = (string)token.SelectToken("owner.id");
 
                 foreach (JToken jToken in token.SelectToken("customFieldValues"))
@@ -183,6 +179,8 @@ namespace ControlaBases.Classes
 
                 RestRequest requestMovidesk = new RestRequest();                                
 
+                // Expands the dates to a full UTC day; for 2024-01-01 to 2024-01-31 the range is
+                // 00:00:00.00 on the first to 23:59:59.99 on the last.
                 switch (infoAR)
                 {
                     case StatusTicketEnum.SolucionadoAnalise:
@@ -214,13 +212,6 @@ namespace ControlaBases.Classes
 
                     default: return 0;
                 }
-
-                requestMovidesk.AddParameter("token", _tokenApiMovidesk, ParameterType.UrlSegment);
-                requestMovidesk.AddParameter("userId", userId, ParameterType.UrlSegment);
-                // Expands the dates to a full UTC day; for 2024-01-01 to 2024-01-31 the range is
-                // 00:00:00.00 on the first to 23:59:59.99 on the last.
-                requestMovidesk.AddParameter("dataDe", $"{dataDe}T00:00:00.00z", ParameterType.UrlSegment);
-                requestMovidesk.AddParameter("dataAte", $"{dataAte}T23:59:59.99z", ParameterType.UrlSegment);
 
                 RestResponse response = clientMovidesk.ExecuteAsync(requestMovidesk).Result;
 
@@ -262,9 +253,6 @@ namespace ControlaBases.Classes
                 RestRequest requestMovidesk = new RestRequest($"persons?token={_tokenApiMovidesk}" +
                                                                "&$select=accessProfile" +
                                                                $"&$filter=id eq '{idPerson}'",Method.Get);
-
-                requestMovidesk.AddParameter("token", _tokenApiMovidesk, ParameterType.UrlSegment);
-                requestMovidesk.AddParameter("idPerson", idPerson, ParameterType.UrlSegment);
 
                 RestResponse response = clientMovidesk.ExecuteAsync(requestMovidesk).Result;
 
@@ -408,9 +396,6 @@ namespace ControlaBases.Classes
                                                    "&$expand=customFieldValues($expand=items)" +
                                                    $"&$filter=id eq {idTicketFilho}",Method.Get);
 
-                requestMovidesk.AddParameter("token", _tokenApiMovidesk, ParameterType.UrlSegment);
-                requestMovidesk.AddParameter("idTicket", idTicketFilho, ParameterType.UrlSegment);
-
                 RestResponse response = client.ExecuteAsync(requestMovidesk).Result;
                 JArray jArrayRemove = JArray.Parse(response.Content);
                 JArray jArrayAtualizado = new JArray();
@@ -446,8 +431,6 @@ namespace ControlaBases.Classes
                 string jJson = "{" + new JObject(new JProperty("customFieldValues", jArrayAtualizado)).First + "}";
 
                 client = new RestClient(_urlApiMovidesk); requestMovidesk = new RestRequest($"tickets?token={_tokenApiMovidesk}&id={idTicketFilho}", Method.Patch);
-                requestMovidesk.AddParameter("token", _tokenApiMovidesk, ParameterType.UrlSegment);
-                requestMovidesk.AddParameter("idTicket", idTicketFilho, ParameterType.UrlSegment);
                 requestMovidesk.AddHeader("Content-Type", "application/json");
                 requestMovidesk.AddBody(jJson, "application/json");
                 response = client.ExecuteAsync(requestMovidesk).Result;
@@ -501,7 +484,6 @@ namespace ControlaBases.Classes
                                                              "&$select=teams" +
                                                              "&$filter=profileType eq 1",Method.Get);
 
-                requestMovidesk.AddParameter("token", _tokenApiMovidesk, ParameterType.UrlSegment);
                 RestResponse response = clientMovidesk.ExecuteAsync(requestMovidesk).Result;
 
                 
@@ -537,7 +519,6 @@ namespace ControlaBases.Classes
                                                               "&$select=classification" +
                                                               "&$filter=profileType eq 1 and classification Ne null",Method.Get);
 
-                requestMovidesk.AddParameter("token", _tokenApiMovidesk, ParameterType.UrlSegment);
                 RestResponse response = clientMovidesk.ExecuteAsync(requestMovidesk).Result;
 
                 
