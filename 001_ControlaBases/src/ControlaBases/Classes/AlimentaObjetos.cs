@@ -505,21 +505,21 @@ namespace ControlaBases.Classes
 				MudarCorTexto(txtSql, "'", System.Drawing.Color.Red);
 
                 string texto = "";
-                string[] valres = txtSql.Text.Split('\'', '\'');
-                for (int i = 0; i < valres.Length; i++)
+                string[] partes = txtSql.Text.Split('\'', '\'');
+                for (int i = 0; i < partes.Length; i++)
                 {
                     if (i % 2 != 0)
-                        texto = valres[i];
+                        texto = partes[i];
 
                     if ((texto != "") && (i % 2 != 0))
                         MudarCorTexto(txtSql, "'" + texto + "'", System.Drawing.Color.Red);
                 }
 
                 texto = "";
-                for (int i = valres.Length - 1; i > 0; i--)
+                for (int i = partes.Length - 1; i > 0; i--)
                 {
                     if (i % 2 != 0)
-                        texto += valres[i];
+                        texto += partes[i];
 
                     if ((texto != "") && (i % 2 != 0))
                         MudarCorTexto(txtSql, "'" + texto + "'", System.Drawing.Color.Red);

@@ -212,8 +212,7 @@ namespace ControlaBases.Classes
 
                     foreach (DataRow row in AlimentaObjetos.GetBuscaDinamicaBases("restore headeronly from disk ='" + caminhoBak?.Replace("'", "''") + "'").Rows)
                     {
-                        ListViewItem lvi = new();
-                        lvi = f.listaBases.Items.Add(row["Position"].ToString());
+                        ListViewItem lvi = f.listaBases.Items.Add(row["Position"].ToString());
                         lvi.SubItems.Add(row["BackupName"].DefaultString(row["DatabaseName"].DefaultString("")));
                         lvi.SubItems.Add(Convert.ToDateTime(row["BackupStartDate"]).ToString());
                     }
@@ -248,8 +247,7 @@ namespace ControlaBases.Classes
 
                     foreach (DataRow row in AlimentaObjetos.GetBuscaDinamicaBases("restore headeronly from disk ='" + caminhoBak?.Replace("'", "''") + "'").Rows)
                     {
-                        ListViewItem lvi = new();
-                        lvi = f.listaBases.Items.Add(row["Position"].ToString());
+                        ListViewItem lvi = f.listaBases.Items.Add(row["Position"].ToString());
                         lvi.SubItems.Add(row["BackupName"].DefaultString(row["DatabaseName"].DefaultString("")));
                         lvi.SubItems.Add(Convert.ToDateTime(row["BackupStartDate"]).ToString());
                     }
@@ -480,11 +478,11 @@ namespace ControlaBases.Classes
                         }
                     }
                 }
-                catch (Exception chamado)
+                catch (Exception erro)
                 {
                     sqlTran.Rollback();
                     sqlTran.Dispose();
-                    throw new Exception(chamado.Message);
+                    throw new Exception(erro.Message);
                 }
             }
             catch (Exception ex)
@@ -536,7 +534,7 @@ namespace ControlaBases.Classes
 
             try
             {
-                return (MovideskTicket.ListaARsAvaliar(dataVerificar, idMovidesk).Rows.Count).DefaultInt(0);
+                return MovideskTicket.ListaARsAvaliar(dataVerificar, idMovidesk).Rows.Count;
             }
             catch (Exception ex)
             {
@@ -666,18 +664,18 @@ namespace ControlaBases.Classes
             var dataTable = new DataTable(typeof(T).Name);
 
             //Get all the properties
-            PropertyInfo[] itemType = typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance);
-            foreach (PropertyInfo prop in itemType)
+            PropertyInfo[] propriedades = typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance);
+            foreach (PropertyInfo prop in propriedades)
             {
                 var type = prop.PropertyType.IsGenericType && prop.PropertyType.GetGenericTypeDefinition() == typeof(Nullable<>) ? Nullable.GetUnderlyingType(prop.PropertyType) : prop.PropertyType;
                 dataTable.Columns.Add(prop.Name, type);
             }
             foreach (T item in items)
             {
-                var values = new object[itemType.Length];
-                for (int i = 0; i < itemType.Length; i++)
+                var values = new object[propriedades.Length];
+                for (int i = 0; i < propriedades.Length; i++)
                 {
-                    values[i] = itemType[i].GetValue(item, null);
+                    values[i] = propriedades[i].GetValue(item, null);
                 }
 
                 dataTable.Rows.Add(values);

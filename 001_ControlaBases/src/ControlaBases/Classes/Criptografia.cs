@@ -107,8 +107,7 @@ namespace ControlaBases.Classes
         public virtual string Encrypt(string texto)
         {
             byte[] plainText = Encoding.UTF8.GetBytes(texto);
-            byte[] key = GetKey();
-            _algorithm.Key = key;
+            _algorithm.Key = GetKey();
             SetIV();
 
             using var encryptor = _algorithm.CreateEncryptor();
@@ -124,8 +123,7 @@ namespace ControlaBases.Classes
         public virtual string Decrypt(string textoCriptografado)
         {
             byte[] cipherText = Convert.FromBase64String(textoCriptografado);
-            byte[] key = GetKey();
-            _algorithm.Key = key;
+            _algorithm.Key = GetKey();
             SetIV();
 
             using var decryptor = _algorithm.CreateDecryptor();

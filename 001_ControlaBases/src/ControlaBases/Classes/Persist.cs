@@ -57,8 +57,8 @@ namespace ControlaBases.Classes
         {
           // The stored password for Entidade_id = 4 is DES-encrypted and is decrypted here before
           // it goes into the connection string.
-          Criptografia criptografai = new Criptografia(CryptProvider.DES);
-          criptografai.Key = "CHAVE_PLACEHOLDER";
+          Criptografia criptografia = new Criptografia(CryptProvider.DES);
+          criptografia.Key = "CHAVE_PLACEHOLDER";
           if (connOraculoS.State == System.Data.ConnectionState.Open)
           {
             return connOraculoS;
@@ -71,7 +71,7 @@ namespace ControlaBases.Classes
               AlimentaObjetos.GetBuscaCampo("Campo1","DadoEntidade","Where Entidade_id = 4 and Descricao = 'Servidor'"), 
               AlimentaObjetos.GetBuscaCampo("Campo1","DadoEntidade","Where Entidade_id = 4 and Descricao = 'Banco'"), 
               AlimentaObjetos.GetBuscaCampo("Campo1","DadoEntidade","Where Entidade_id = 4 and Descricao = 'Usuario'"), 
-              criptografai.Decrypt(AlimentaObjetos.GetBuscaCampo("Campo1","DadoEntidade","Where Entidade_id = 4 and Descricao = 'Senha'")));
+              criptografia.Decrypt(AlimentaObjetos.GetBuscaCampo("Campo1","DadoEntidade","Where Entidade_id = 4 and Descricao = 'Senha'")));
             return connOraculoS;
           }
         }

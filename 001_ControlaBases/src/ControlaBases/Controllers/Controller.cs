@@ -134,12 +134,12 @@ namespace ControlaBases.Controllers
         public void AtualizaIDMovidesk(string email)
         {
             _running = true;
-            var IDUsuario = _movideskService.BuscarIDUsuario(email);
+            var usuarioMovidesk = _movideskService.BuscarIDUsuario(email);
             _running = false;
 
-            if (IDUsuario != null && !string.IsNullOrEmpty(IDUsuario.Id.ToString()))
+            if (usuarioMovidesk != null && !string.IsNullOrEmpty(usuarioMovidesk.Id.ToString()))
             {
-                AlimentaObjetos.SetAlteraCampos("usuarios", "where email = '" + email?.Replace("'", "''") + "'", "id_Movidesk = " + IDUsuario.Id.ToString());
+                AlimentaObjetos.SetAlteraCampos("usuarios", "where email = '" + email?.Replace("'", "''") + "'", "id_Movidesk = " + usuarioMovidesk.Id.ToString());
             }
 
         }
@@ -340,7 +340,6 @@ namespace ControlaBases.Controllers
 
                     foreach (DataRow row in AlimentaObjetos.GetBuscaDinamicaBases("restore headeronly from disk ='" + caminhoBak?.Replace("'", "''") + "'").Rows)
                     {
-                        ListViewItem lvItem = new ListViewItem();
                         ListViewItem ln = formBase.listaBases.Items.Add(row["Position"].ToString());
                         ln.SubItems.Add(row["BackupName"].DefaultString(row["DatabaseName"].DefaultString("")));
                         ln.SubItems.Add(Convert.ToDateTime(row["BackupStartDate"]).ToString());
@@ -382,7 +381,6 @@ namespace ControlaBases.Controllers
 
                     foreach (DataRow row in AlimentaObjetos.GetBuscaDinamicaBases("restore headeronly from disk ='" + caminhoBak?.Replace("'", "''") + "'").Rows)
                     {
-                        ListViewItem lvItem = new ListViewItem();
                         ListViewItem ln = formBase.listaBases.Items.Add(row["Position"].ToString());
                         ln.SubItems.Add(row["BackupName"].DefaultString(row["DatabaseName"].DefaultString("")));
                         ln.SubItems.Add(Convert.ToDateTime(row["BackupStartDate"]).ToString());

@@ -23,9 +23,7 @@ namespace ControlaBases.Utils
 
                     if (key.GetValue(AppName) == null)
                     {
-                        string value = Application.ExecutablePath.ToString();
-
-                        key.SetValue(AppName, value);
+                        key.SetValue(AppName, Application.ExecutablePath);
                     }
 
                     key.Close();
