@@ -186,7 +186,7 @@ namespace ControlaBases.Classes
             }
         }
 
-        public static void IniciaRestauracaos(Processo pc, string caminhoBak, UCProcessos fc, bool baseServWEB, string idMovidesk)
+        public static void IniciaRestauracao(Processo pc, string caminhoBak, UCProcessos fc, bool baseServWEB, string idMovidesk)
         {
             try
             {
@@ -231,7 +231,7 @@ namespace ControlaBases.Classes
                 throw new Exception(ex.Message);
             }
         }
-        public static void IniciaRestacaoGenerica2(string caminhoBak, string banco, UCBasesGenericas fCfg, bool status, bool baseServWEB, bool excluiAutomaticamente = true)
+        public static void IniciaRestacaoGenerica(string caminhoBak, string banco, UCBasesGenericas fCfg, bool status, bool baseServWEB, bool excluiAutomaticamente = true)
         {
             try
             {
