@@ -72,13 +72,13 @@ namespace DBControl.Application.Services
 
             var data = GetData(url);
 
-            List<ClienteMovidesk> tickets = new List<ClienteMovidesk>();
+            List<ClienteMovidesk> clientes = new List<ClienteMovidesk>();
 
             if (data.StatusCode != HttpStatusCode.OK || !IsValidJson(data.Content))
             {
                 // The list is always empty here, so this returns null; callers get null both when
                 // no active person matches and when the request fails.
-                return tickets.FirstOrDefault();
+                return clientes.FirstOrDefault();
             }
             return JsonConvert.DeserializeObject<List<ClienteMovidesk>>(data.Content).FirstOrDefault();
         }
