@@ -17,6 +17,6 @@ namespace DBControl.Domain.Interfaces
         /// </summary>
         Task<int[]> BuscarInfoBasesGenericas(int dias);
         Task<IEnumerable<Base>> BuscarBasesGenericas();
-        Task<IEnumerable<Base>> BuscarBasesUsuario(int idMovidesk);
+        Task<IEnumerable<Base>> BuscarBasesUsuario(int idUsuario);
     }
 }

@@ -28,9 +28,7 @@ namespace DBControl.Domain.Models
         public double GetTamanhoEmGb()
         {
             // Divides by 1024, so 2048 MB gives 2.0 GB.
-            double tamanhoEmGb = this.TamanhoMb / 1024;
-
-            return tamanhoEmGb;
+            return this.TamanhoMb / 1024;
         }
 
         public string GetTamanhoEmGbToString()

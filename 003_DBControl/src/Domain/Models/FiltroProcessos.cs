@@ -3,7 +3,8 @@ using System;
 namespace DBControl.Domain.Models
 {
     /// <summary>
-    /// Optional criteria for listing processes; null fields presumably mean no filter.
+    /// Optional criteria for listing processes: a blank Usuario or Base, an unknown Status and a
+    /// null DataFinal add no condition; a null DataInicio starts the list today.
     /// </summary>
     public class FiltroProcessos
     {
