@@ -7,13 +7,11 @@ namespace DBControl.Infra.Commons
     public class ConnectionFactory
     {
         /// <summary>
-        /// The string built here is not used; success means the opened connection reports Open,
-        /// and the connection is closed after. A failed login throws from Open instead of
-        /// returning false.
+        /// Success means the opened connection reports Open, and the connection is closed after. A
+        /// failed login throws from Open instead of returning false.
         /// </summary>
         public async Task<bool> TentativaConexao(string servidor, string @base, string usuario, string senha)
         {
-            string stringConexao = CriarStringConexao(servidor, @base, usuario, senha);
             using (var conexao = await CriarConexao(servidor, @base, usuario, senha))
                 return conexao.State == ConnectionState.Open;
         }
@@ -22,19 +20,19 @@ namespace DBControl.Infra.Commons
         {
             string stringConexao = CriarStringConexao(servidor, @base, usuario, senha);
 
-            SqlConnection _conexao = new SqlConnection(stringConexao);
+            SqlConnection conexao = new SqlConnection(stringConexao);
             // The caller owns the opened connection and must dispose of it.
-            _conexao.Open();
+            conexao.Open();
 
-            return Task.FromResult(_conexao);
+            return Task.FromResult(conexao);
         }
 
         public Task<SqlConnection> CriarConexao(string stringConexao)
         {
-            SqlConnection _conexao = new SqlConnection(stringConexao);
-            _conexao.Open();
+            SqlConnection conexao = new SqlConnection(stringConexao);
+            conexao.Open();
 
-            return Task.FromResult(_conexao);
+            return Task.FromResult(conexao);
         }
 
         public string CriarStringConexao(string servidor, string @base, string usuario, string senha)

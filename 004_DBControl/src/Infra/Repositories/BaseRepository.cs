@@ -47,9 +47,7 @@ namespace DBControl.Infra.Repositories
 
                     foreach (DataRow dr in dt.Rows)
                     {
-                        var _base = new Base(dr["Nome"].ToString());
-
-                        listaBases.Add(_base);
+                        listaBases.Add(new Base(dr["Nome"].ToString()));
                     }
 
                     return Task.FromResult(listaBases.AsEnumerable());
@@ -81,9 +79,7 @@ namespace DBControl.Infra.Repositories
 
                     foreach (DataRow dr in dt.Rows)
                     {
-                        var rotina = new Base(dr["Nome"].ToString());
-
-                        listaBases.Add(rotina);
+                        listaBases.Add(new Base(dr["Nome"].ToString()));
                     }
 
                     return Task.FromResult(listaBases.AsEnumerable());

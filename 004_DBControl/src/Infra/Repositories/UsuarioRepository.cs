@@ -52,8 +52,7 @@ namespace DBControl.Infra.Repositories
                         if (dt.Rows.Count <= 0)
                             return Task.FromResult(new Usuario());
 
-                        var rowData = dt.Rows[0];
-                        return Task.FromResult(CriarObjetoUsuario(rowData));
+                        return Task.FromResult(CriarObjetoUsuario(dt.Rows[0]));
                     }
                 }
 
@@ -84,8 +83,7 @@ namespace DBControl.Infra.Repositories
                         if (dt.Rows.Count <= 0)
                             return Task.FromResult(new Usuario());
 
-                        var rowData = dt.Rows[0];
-                        return Task.FromResult(CriarObjetoUsuario(rowData));
+                        return Task.FromResult(CriarObjetoUsuario(dt.Rows[0]));
                     }
                 }
 
@@ -113,8 +111,7 @@ namespace DBControl.Infra.Repositories
                     var usuarioList = new List<Usuario>();
                     foreach (DataRow rowData in dt.Rows)
                     {
-                        Usuario usuario = CriarObjetoUsuario(rowData);
-                        usuarioList.Add(usuario);
+                        usuarioList.Add(CriarObjetoUsuario(rowData));
                     }
 
                     return Task.FromResult(usuarioList.AsEnumerable());
@@ -309,8 +306,7 @@ namespace DBControl.Infra.Repositories
                         if (dt.Rows.Count <= 0)
                             return Task.FromResult(new Usuario());
 
-                        var rowData = dt.Rows[0];
-                        return Task.FromResult(CriarObjetoUsuario(rowData));
+                        return Task.FromResult(CriarObjetoUsuario(dt.Rows[0]));
                     }
                 }
 
