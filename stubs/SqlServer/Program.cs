@@ -40,7 +40,7 @@ static class Program
 				CREATE TABLE restorehistory (restore_history_id int IDENTITY(1,1) PRIMARY KEY, restore_date datetime, destination_database_name nvarchar(128),
 				  user_name nvarchar(128), backup_set_id int, restore_type char(1), [replace] bit, [recovery] bit, [restart] bit, stop_at datetime,
 				  device_count tinyint, stop_at_mark_name nvarchar(128), stop_before bit)", "msdb");
-			if (Catalog.Find("dbcontrol") == null) RunScript(Path.Combine(proj, "..", "..", "004_DBControl", "database", "dbcontrol.sql"), vars);
+			if (Catalog.Find("dbcontrol") == null) RunScript(Path.Combine(proj, "..", "..", "DBControl.Infra", "database", "dbcontrol.sql"), vars);
 			if (Catalog.Find("Oraculo") == null) RunScript(Path.Combine(proj, "oraculo.sql"), vars);
 			if (Catalog.Find("Service") == null) RunScript(Path.Combine(proj, "service.sql"), vars);
 			var svc = Catalog.Find("Service");
