@@ -389,7 +389,7 @@ namespace ControlaBases.Views
             }
         }
 
-        private bool salvaSQl()
+        private bool salvaSql()
         {
             bool result;
             using (SaveFileDialog saveFileDialog = new SaveFileDialog())
@@ -422,7 +422,7 @@ namespace ControlaBases.Views
         {
             if (this.txtSql.Text != "" && Alert.Questao("Deseja Salvar o SQL atual?"))
             {
-                this.salvaSQl();
+                this.salvaSql();
             }
             this.ofBuscaBanco.Filter = "Arquivos SQL (*.sql)|*.sql|Todos (*.*)|*.*";
             if (this.ofBuscaBanco.ShowDialog() == DialogResult.OK)
@@ -442,7 +442,7 @@ namespace ControlaBases.Views
 
         private void btSalvarSql_Click(object sender, EventArgs e)
         {
-            this.salvaSQl();
+            this.salvaSql();
         }
 
         private void btAbrirSql_Click(object sender, EventArgs e)
@@ -525,7 +525,7 @@ namespace ControlaBases.Views
         {
             // Asks only while there are unsaved changes. Closing is cancelled only if the user
             // chose to save and no file was written.
-            if (this.btSalvarSql.Enabled && Alert.Questao("Deseja Salvar o SQL?") && !this.salvaSQl())
+            if (this.btSalvarSql.Enabled && Alert.Questao("Deseja Salvar o SQL?") && !this.salvaSql())
             {
                 e.Cancel = true;
             }
