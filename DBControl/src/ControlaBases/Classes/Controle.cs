@@ -24,7 +24,7 @@ namespace ControlaBases.Classes
             return "[" + nome?.Replace("]", "]]") + "]";
         }
 
-        public static DataTable ListBases(int idMovidesk)
+        public static DataTable ListBases(int idUsuario)
         {
             //Enumerar e Preencher os Itens a serem exibidos COMBO 1
             DataTable table = new();
@@ -43,7 +43,7 @@ namespace ControlaBases.Classes
                 //Busca Bases 
                 DataTable basesList = AlimentaObjetos.GetBuscaDinamicaSql(
                     "Select Base From ProcessoChamado Where Status not in ('F') " +
-                    $"and Usuario_id = {idMovidesk} and Base not in (select descricao as Base from DadoEntidade " +
+                    $"and Usuario_id = {idUsuario} and Base not in (select descricao as Base from DadoEntidade " +
                     "where entidade_id = 7 AND Campo2 = '0') " +
                     "Group By Base Union " +
                     "select descricao as Base from DadoEntidade where entidade_id = 7 AND Campo2 = '1'");
