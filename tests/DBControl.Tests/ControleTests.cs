@@ -28,6 +28,9 @@ namespace DBControl.Tests
                 Assert.True(Controle.EstaNaVersaoMinimaObrigatoria());
                 Controle.SetVersaoMinimaObrigatoria(atual.Major + "." + atual.Minor + "." + (atual.Build + 10) + ".0");
                 Assert.False(Controle.EstaNaVersaoMinimaObrigatoria());
+                // The pt-BR box of Configurações saves its parts joined by ','.
+                Controle.SetVersaoMinimaObrigatoria(atual.Major + "," + atual.Minor + "," + (atual.Build + 10) + ",0");
+                Assert.False(Controle.EstaNaVersaoMinimaObrigatoria());
             }
             finally { Controle.SetVersaoMinimaObrigatoria("0.0.0.0"); }
         }

@@ -622,7 +622,7 @@ namespace ControlaBases.Classes
         public static bool EstaNaVersaoMinimaObrigatoria()
         {
             Version versaoAtual = Assembly.GetExecutingAssembly().GetName().Version.ToString().Equals("0.0") ? new Version(9999, 0) : Assembly.GetExecutingAssembly().GetName().Version;
-            Version.TryParse(GetVersaoMinimaObrigatoria(), out Version versaoMin);
+            Version.TryParse(GetVersaoMinimaObrigatoria().Replace(',', '.'), out Version versaoMin);
 
             if (versaoMin != null && versaoAtual < versaoMin)
             {
